@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class BulletGenrator : MonoBehaviour
+{
+    public ParticleSystem FireeEffect;
+    public Transform TargetPos;
+    /// <summary>
+    /// Shared by every generator, so all cannons take bullets in turn from one pool.
+    /// </summary>
+    public static int mb_ulletCount = 0;
+    // Use this for initialization
+    void Start ()
+    {
+        transform.LookAt(Dino_Obj.mee.TargetPoint.transform);
+    }
+	
+	// Update is called once per frame
+	void Update ()
+    {
+		
+	}
+
+    public void shootBullet(Transform pointObj)
+    {
+        FireeEffect.Play();
+
+        // The index wraps at 48, so AllBullets needs at least 48 child bullets.
+        if (mb_ulletCount >= 48)
+        {
+            mb_ulletCount = 0;
+        }        
+        GameObject Mybullet = BulletType.mee.AllBullets.transform.GetChild(mb_ulletCount).gameObject;        
+        // The bullet is placed at the muzzle before it is activated.
+        Mybullet.transform.position = this.transform.position;
+        Mybullet.GetComponent<MyBullet>().canMove = true;
+        Mybullet.SetActive(true);
+        Mybullet.GetComponent<MyBullet>().Trans = TargetPos;
+        mb_ulletCount++;
+    }
+}
