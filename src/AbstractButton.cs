@@ -1,5 +1,5 @@
 using UnityEngine;
-using CrossPlatformInput;
+using static CrossPlatformInput;
 
 public abstract class AbstractButton
 {

@@ -1,6 +1,6 @@
 using System;
 using UnityEngine;
-using CrossPlatformInput;
+using static CrossPlatformInput;
 
 /// <summary>
 /// Guarantees GetComponent&lt;GUIElement&gt;() in OnEnable finds a component.

@@ -681,6 +681,7 @@ public class DinoCollider : MonoBehaviour {
 
 		{
 			print("---- Level Complete");
+			Is_LeveComplete = true;
 			DamageScore = ScoreInGame ;
 			PlayArea.mYScript.LevelCompleteIn();
 		}

@@ -210,6 +210,17 @@ public class PlayArea : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// The mission complete page's interstitial, invoked by name from MissionUpPopup.
+    /// </summary>
+    public void levelConpleteAdd()
+    {
+        if (AdManager.instance)
+        {
+            AdManager.instance.RunActions(AdManager.PageType.LC, PlayerPrefs.GetInt(MyGameprefs.Current1Level), PlayerPrefs.GetInt(MyGameprefs.Coinns));
+        }
+    }
+
     public bool _isHeathEffected = false;
     /// <summary>
     /// Health-based fail. The flag must be set before LevelFailIn, which picks the health or time

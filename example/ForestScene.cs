@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class ForestScene
+{
+	public static void Build() { }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public static class LooseScene
+{
+	public static void Build() { }
+}
