@@ -47,12 +47,13 @@ public static class Program
 			case "down":
 			case "up": Controls.Hold(words[1], words[0] == "down"); Frames(1); break;
 			case "key":
-				var key = (KeyCode)Enum.Parse(typeof(KeyCode), words[1]);
-				Input.SetKey(key, true);
+				var keys = words[1].Split('+').Select(k => (KeyCode)Enum.Parse(typeof(KeyCode), k)).ToList(); // KEY or KEY+KEY...
+				keys.ForEach(k => Input.SetKey(k, true));
 				if (words.Length > 2) Seconds(Number(words, 2)); else Frames(1);
-				Input.SetKey(key, false);
+				keys.ForEach(k => Input.SetKey(k, false));
 				break;
 			case "axis":
+				if (words[1] == "Mouse") words = new[] { "axis", "Mouse " + words[2] }.Concat(words.Skip(3)).ToArray(); // Mouse X, Mouse Y, Mouse ScrollWheel
 				Input.SetAxis(words[1], Number(words, 2));
 				if (words.Length > 3) { Seconds(Number(words, 3)); Input.SetAxis(words[1], 0); }
 				else Frames(1);
@@ -104,6 +105,7 @@ public static class Program
 		foreach (var g in Engine.Objects.Where(g => g.activeInHierarchy))
 		{
 			foreach (var t in g.GetComponents<Text>()) if (t.enabled) Console.WriteLine("  text " + g.name + ": " + t.text.Replace("\n", "\\n"));
+			foreach (var t in g.GetComponents<GUIText>()) if (t.enabled) Console.WriteLine("  text " + g.name + ": " + t.text);
 			foreach (var i in g.GetComponents<Image>()) if (i.enabled && i.fillAmount < 1) Console.WriteLine("  image " + g.name + ": fill " + i.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 			foreach (var b in g.GetComponents<Button>()) if (b.enabled) Console.WriteLine("  button " + g.name + (b.interactable ? "" : " (not pressable)"));
 		}

@@ -34,11 +34,8 @@ public class LevelMissionpage : MonoBehaviour {
 	void Start ()
 	{
 		// AssignTask needs every Awake of the scene done (this page, the clock, the HUD, PlayArea),
-		// so it starts here. The forest has no city tasks.
-		if (CityTaskScript.myScript != null)
-		{
-			CityTaskScript.myScript.TaskIn();
-		}
+		// so it starts here.
+		CityTaskScript.myScript.TaskIn();
 	}
 
 	/// <summary>

@@ -11,8 +11,6 @@ public class Text_Up : MonoBehaviour {
 
 	// A hidden object holding the Text to copy.
 	public GameObject TextObj;
-	public float RiseBy = 10f;
-	public float LifeTime = 1f;
 
 	void Awake ()
 	{
@@ -26,7 +24,7 @@ public class Text_Up : MonoBehaviour {
 		_clone.transform.parent = TextObj.transform.parent;
 		_clone.SetActive(true);
 		_clone.GetComponentInChildren<Text>().text = "+" + score;
-		iTween.MoveTo(_clone, iTween.Hash("y", pos.y + RiseBy, "time", LifeTime, "easetype", iTween.EaseType.linear));
-		Destroy(_clone, LifeTime);
+		iTween.MoveTo(_clone, iTween.Hash("y", pos.y + 10, "time", 1f, "easetype", iTween.EaseType.linear));
+		Destroy(_clone, 1f);
 	}
 }

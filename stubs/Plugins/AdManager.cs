@@ -10,8 +10,6 @@ public class AdManager : MonoBehaviour
 	public static AdManager instance;
 	// The store's answer: false (unpaid) unless a test sets it.
 	public static bool Paid;
-	// Store items: 0 no ads, 1 all dinos, 2 all levels, 3 everything (all dinos and all levels).
-	const string NoAdsKey = "noads";
 
 	void Awake()
 	{
@@ -20,60 +18,22 @@ public class AdManager : MonoBehaviour
 
 	public void RunActions(PageType page, int level, int coins = 0)
 	{
-		if (PlayerPrefs.GetInt(NoAdsKey) == 1)
-		{
-			Debug.Log("AdManager: no interstitial on page " + page + " (ads removed)");
-			return;
-		}
 		Debug.Log("AdManager: interstitial for page " + page + ", level " + level + ", coins " + coins);
 	}
 
+	// Paid, item 1 is all dinos and item 2 all levels.
 	public void BuyItem(int item, bool fromLevels = false, Action<bool> done = null)
 	{
 		Debug.Log("AdManager: purchase request for item " + item + (Paid ? ": paid" : ": unpaid"));
-		if (!Paid)
-		{
-			if (done != null) done(false);
-			return;
-		}
-		if (item == 0 || item == 3)
-		{
-			PlayerPrefs.SetInt(NoAdsKey, 1);
-		}
-		if (item == 1 || item == 3)
-		{
-			GrantAllDinos();
-		}
-		if (item == 2 || item == 3)
-		{
-			GrantAllLevels();
-		}
-		if (done != null) done(true);
-	}
-
-	static void GrantAllDinos()
-	{
-		if (UpgardePage.mee)
+		if (Paid && item == 1)
 		{
 			UpgardePage.mee.UnlockAllDinos();
-			return;
 		}
-		for (int i = 0; i < 15; i++)
-		{
-			PlayerPrefs.SetString("dino" + i, "true");
-		}
-		if (MenuScript.myScript) MenuScript.myScript.Check_BtnVis();
-	}
-
-	static void GrantAllLevels()
-	{
-		if (LevelSelectionHandler._instance)
+		if (Paid && item == 2)
 		{
 			LevelSelectionHandler._instance.UnlockAllLevels();
-			return;
 		}
-		PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, 15);
-		if (MenuScript.myScript) MenuScript.myScript.Check_BtnVis();
+		if (done != null) done(Paid);
 	}
 
 	public void ShowRewardVideoWithCallback(Action<bool> done)

@@ -35,7 +35,7 @@ namespace UnityEngine
 		{
 			before = now;
 			now = new HashSet<KeyCode>(held);
-			for (int i = 0; i < 3; i++) { buttonsBefore[i] = buttonsNow[i]; buttonsNow[i] = buttons[i]; }
+			for (int i = 0; i < 3; i++) { buttonsBefore[i] = buttonsNow[i]; buttonsNow[i] = buttons[i] || now.Contains(KeyCode.Mouse0 + i); }
 		}
 		internal static void Clear()
 		{
