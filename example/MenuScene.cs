@@ -26,7 +26,7 @@ public static class MenuScene
 		var ads = B.Add<AdManager>("AdManager");
 		var menu = B.Add<MenuScript>("MenuScript");
 		var coins = new List<Text>();
-		Transform Page(string name) => B.Obj(name, null, default(Vector3), false).transform;
+		Transform Page(string name, bool shown = false) => B.Obj(name, null, default(Vector3), shown).transform;
 		Text Coins(Transform page) { var t = B.Label("coinns", page); coins.Add(t); return t; }
 		Button Btn(string name, Transform page) => B.Button(name, page, menu.BUttonClick);
 		GameObject Buy(string name, Transform page, int item) => B.Button(name, page, () => ads.BuyItem(item)).gameObject;
@@ -39,13 +39,12 @@ public static class MenuScene
 		menu.Cam_Upgrade = B.Add<Camera>("UpgradeCam", null, new Vector3(0, -40.5f, -20));
 		menu.Cam_Upgrade.tag = "MainCamera";
 		menu.Cam_Upgrade.gameObject.SetActive(false);
-		// The 3D preview: a box to drag it round, the 15 models inside.
+		// The 3D preview: a box to drag it round by, the 15 models inside.
 		var preview = menu.mg_DinoObj = B.Obj("DinoPreview", null, new Vector3(0, -40.5f, 0));
 		B.Box(preview, new Vector3(10, 10, 10));
-				menu.Dinosaurs = Enumerable.Range(0, 15).Select(i => B.Obj("Dino" + i, preview.transform, default(Vector3), i == 0)).ToArray();
+		menu.Dinosaurs = Enumerable.Range(0, 15).Select(i => B.Obj("Dino" + i, preview.transform, default(Vector3), i == 0)).ToArray();
 
-		var main = Page("Menu_Ui");
-		main.gameObject.SetActive(true);
+		var main = Page("Menu_Ui", true);
 		menu.Menu_Ui = main.gameObject;
 		var mp = main.gameObject.AddComponent<Menupage>();
 		mp.CoinsTxt = Coins(main);
