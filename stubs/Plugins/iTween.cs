@@ -6,8 +6,8 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeOutExpo, spring }
-	public enum LoopType { none, loop, pingPong }
+	public enum EaseType { linear, easeOutQuad, easeOutExpo, spring }
+	public enum LoopType { none, pingPong }
 
 	enum Kind { Move, Scale, Value }
 
@@ -256,9 +256,7 @@ public class iTween : MonoBehaviour
 	{
 		switch (type)
 		{
-			case EaseType.easeInQuad: return t * t;
 			case EaseType.easeOutQuad: return 1f - (1f - t) * (1f - t);
-			case EaseType.easeInOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
 			case EaseType.easeOutExpo: return t >= 1f ? 1f : 1f - MathF.Pow(2f, -10f * t);
 			// A damped swing that passes the end, comes back and settles on it exactly at t = 1.
 			case EaseType.spring: return 1f - MathF.Exp(-6f * t) * MathF.Cos(4.5f * MathF.PI * t);

@@ -9,13 +9,9 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public const int ScreenWidth = 1280, ScreenHeight = 720;
-		public float fieldOfView { get; set; } = 60f;
 		public float orthographicSize { get; set; } = 5f;
-		public float depth { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public Rect pixelRect { get { Rect r = rect; return new Rect(r.x * ScreenWidth, r.y * ScreenHeight, r.width * ScreenWidth, r.height * ScreenHeight); } }
-		public int pixelWidth { get { return (int)Math.Round(pixelRect.width); } }
-		public int pixelHeight { get { return (int)Math.Round(pixelRect.height); } }
 
 		// The first shown, enabled camera tagged MainCamera.
 		public static Camera main

@@ -24,12 +24,10 @@ namespace UnityEngine
 	public class GUITexture : GUIElement
 	{
 		public Texture texture;
-		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 	}
 
 	public class GUIText : GUIElement
 	{
 		public string text = "";
-		public Color color = Color.white;
 	}
 }

@@ -10,8 +10,6 @@ namespace UnityEngine.UI
 		public Vector3 position;
 		public Color32 color;
 		public Vector2 uv0;
-
-		public static UIVertex simpleVert = new UIVertex { position = Vector3.zero, color = new Color32(255, 255, 255, 255), uv0 = Vector2.zero };
 	}
 
 	// The mesh of one graphic: shared vertices and the triangles (three indices each) over them.
@@ -21,7 +19,6 @@ namespace UnityEngine.UI
 		readonly List<int> m_Indices = new List<int>();
 
 		public int currentVertCount { get { return m_Verts.Count; } }
-		public int currentIndexCount { get { return m_Indices.Count; } }
 
 		public void Clear()
 		{
@@ -39,35 +36,11 @@ namespace UnityEngine.UI
 			m_Verts.Add(new UIVertex { position = position, color = color, uv0 = uv0 });
 		}
 
-		public void AddVert(UIVertex v)
-		{
-			m_Verts.Add(v);
-		}
-
 		public void AddTriangle(int idx0, int idx1, int idx2)
 		{
 			m_Indices.Add(idx0);
 			m_Indices.Add(idx1);
 			m_Indices.Add(idx2);
-		}
-
-		// Four corners in order, as the triangles (0, 1, 2) and (2, 3, 0).
-		public void AddUIVertexQuad(UIVertex[] verts)
-		{
-			int start = m_Verts.Count;
-			for (int i = 0; i < 4; i++)
-				m_Verts.Add(verts[i]);
-			AddTriangle(start, start + 1, start + 2);
-			AddTriangle(start + 2, start + 3, start);
-		}
-
-		// Each three vertices of the stream make a triangle of their own.
-		public void AddUIVertexTriangleStream(List<UIVertex> verts)
-		{
-			int start = m_Verts.Count;
-			m_Verts.AddRange(verts);
-			for (int i = 0; i + 2 < verts.Count; i += 3)
-				AddTriangle(start + i, start + i + 1, start + i + 2);
 		}
 
 		public void PopulateUIVertex(ref UIVertex vertex, int i)
@@ -207,16 +180,6 @@ namespace UnityEngine.UI
 	public class Selectable : Behaviour
 	{
 		public bool interactable = true;
-
-		public virtual bool IsActive()
-		{
-			return isActiveAndEnabled;
-		}
-
-		public virtual bool IsInteractable()
-		{
-			return interactable;
-		}
 	}
 
 	public class Button : Selectable
@@ -237,16 +200,6 @@ namespace UnityEngine.UI
 			}
 			set { m_OnClick = value; }
 		}
-
-		// Stand-in: a tap on the button, as a pointer click: onClick runs when the button is shown,
-		// enabled and interactable. Returns whether it ran.
-		public bool Click()
-		{
-			if (!IsActive() || !IsInteractable())
-				return false;
-			onClick.Invoke();
-			return true;
-		}
 	}
 
 	public class Scrollbar : Selectable
@@ -263,11 +216,6 @@ namespace UnityEngine.UI
 
 	public abstract class BaseMeshEffect : Behaviour
 	{
-		protected Graphic graphic
-		{
-			get { return GetComponent<Graphic>(); }
-		}
-
 		public virtual bool IsActive()
 		{
 			return isActiveAndEnabled;
