@@ -116,7 +116,7 @@ public static class Program
 		var g = Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy) ?? Engine.Objects.FirstOrDefault(o => o.name == name);
 		if (g == null) { Console.WriteLine(name + ": no such object"); return; }
 		var health = g.GetComponents<MonoBehaviour>().SelectMany(c => c.GetType().GetFields()
-			.Where(f => f.Name.Contains("Health") && (f.FieldType == typeof(int) || f.FieldType == typeof(float)) && !f.IsStatic)
+			.Where(f => f.Name.Contains("Health") && !f.Name.Contains("Main") && (f.FieldType == typeof(int) || f.FieldType == typeof(float)) && !f.IsStatic)
 			.Select(f => f.Name + " " + f.GetValue(c))).FirstOrDefault();
 		Console.WriteLine(name + ": " + (g.activeInHierarchy ? "shown" : "hidden") + ", tag " + g.tag + ", layer " + g.layer
 			+ ", at " + g.transform.position + (health != null ? ", " + health : ""));

@@ -65,7 +65,7 @@ public class DinoCollider : MonoBehaviour {
 
 	string TempCheck;
 	/// <summary>
-	/// Set to ScoreInGame when TargetCheck finds every static task target met.
+	/// Set to the dino's ScoreInGame (myScript's, whoever calls) when TargetCheck finds every static task target met.
 	/// </summary>
 	public static int DamageScore=0;
 	public string StatueData = string.Empty;
@@ -682,7 +682,7 @@ public class DinoCollider : MonoBehaviour {
 		{
 			print("---- Level Complete");
 			Is_LeveComplete = true;
-			DamageScore = ScoreInGame ;
+			DamageScore = myScript.ScoreInGame ;
 			PlayArea.mYScript.LevelCompleteIn();
 		}
 	}

@@ -17,6 +17,9 @@ public class MyBullet : DinoCollider {
     public float speed = 200f;
     private float range = 350f;
 
+    // Hides DinoCollider's Awake, so a bullet waking up does not take the dino's place as DinoCollider.myScript.
+    void Awake() { }
+
     void OnEnable()
     {
         // Homes on Trans for only the first 0.5 s after enabling, then keeps its last heading.

@@ -19,16 +19,7 @@ public class MenuTests
 	}
 
 	// Goes on playing the same run.
-	static string More(string commands)
-	{
-		var output = new StringWriter();
-		var before = Console.Out;
-		Console.SetOut(output);
-		try { Program.Run(new StringReader(commands)); }
-		finally { Console.SetOut(before); }
-		Assert.Empty(Engine.Errors);
-		return output.ToString();
-	}
+	static string More(string commands) { return Play.More(commands); }
 
 	static GameObject Find(string name) { return GameObject.Find(name); }
 	static string Text(string name) { return Find(name).GetComponent<Text>().text; }

@@ -9,16 +9,17 @@ using Xunit;
 /// <summary>Plays the example from its start with a commands text, as a player would, and returns what it printed.</summary>
 public static class Play
 {
-	public static string Run(string commands)
+	public static string Run(string commands) { return Capture(() => { Program.Start(); Program.Run(new StringReader(commands)); }); }
+
+	/// <summary>Plays on from where the game stands.</summary>
+	public static string More(string commands) { return Capture(() => Program.Run(new StringReader(commands))); }
+
+	static string Capture(Action play)
 	{
 		var output = new StringWriter();
 		var before = Console.Out;
 		Console.SetOut(output);
-		try
-		{
-			Program.Start();
-			Program.Run(new StringReader(commands));
-		}
+		try { play(); }
 		finally { Console.SetOut(before); }
 		Assert.Empty(Engine.Errors);
 		return output.ToString();
