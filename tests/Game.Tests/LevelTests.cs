@@ -12,7 +12,7 @@ public class LevelTests
 	const string FromMenu = "wait 1.2\nclick MenuPlay\nwait 1.2\nclick DinoPlay\nwait 1.2\nclick Level1\nwait 0.2\n";
 
 	// Opens level n as the menu leaves it (saved, unlocked, dino 0) and plays the commands.
-	static string Level(int n, string commands)
+	internal static string Level(int n, string commands)
 	{
 		MenuScript.TaskTextt = new string[4];
 		Play.Run("");
