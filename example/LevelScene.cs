@@ -279,7 +279,7 @@ public static class LevelScene
 
 	public static void Build()
 	{
-		B.Add<AdManager>("AdManager");
+		var ads = B.Add<AdManager>("AdManager");
 		var gm = O("GameManager", null);
 		var pa = gm.AddComponent<PlayArea>();
 		gm.AddComponent<GameTimerHandler>();
@@ -400,8 +400,8 @@ public static class LevelScene
 		lcp.fromDown_obj = new GameObject[0];
 		lcp.scalefrom_obj = new[] { B.Button("Nextlevel", lc.transform, lcp.ButtonClicks).gameObject,
 			B.Button("charaselect", lc.transform, lcp.ButtonClicks).gameObject, B.Button("Facebook", lc.transform, pa.Call_FBShare).gameObject };
-		pa.mg_BtnUnlockAllLevels = O("UnlockAllLevels", lc);
-		pa.mg_BtnUnlockAllUpgrades = O("UnlockAllUpgrades", lc);
+		pa.mg_BtnUnlockAllLevels = B.Button("UnlockAllLevels", lc.transform, () => ads.BuyItem(2)).gameObject;
+		pa.mg_BtnUnlockAllUpgrades = B.Button("UnlockAllUpgrades", lc.transform, () => ads.BuyItem(1)).gameObject;
 		var mc = pa.MissionCompletePage = O("MissionCompletePage", ui, shown: false);
 		B.Label("MissionComplete", mc.transform, "Mission Complete");
 		B.Button("CloseMissionCompletpage", mc.transform, pa.CloseMissionCompletpage);

@@ -11,7 +11,6 @@ namespace UnityEngine
 		{
 			internal Animator owner;
 			internal Dictionary<string, int> ints = new Dictionary<string, int>();
-			internal Dictionary<string, float> floats = new Dictionary<string, float>();
 			internal Dictionary<string, bool> bools = new Dictionary<string, bool>();
 			internal float[] timers = new float[0];
 		}
@@ -37,7 +36,6 @@ namespace UnityEngine
 				if (state != null)
 				{
 					s.ints = new Dictionary<string, int>(state.ints);
-					s.floats = new Dictionary<string, float>(state.floats);
 					s.bools = new Dictionary<string, bool>(state.bools);
 				}
 				return state = s;
@@ -46,13 +44,9 @@ namespace UnityEngine
 
 		public void SetInteger(string name, int value) { S.ints[name] = value; }
 		public int GetInteger(string name) { return S.ints.TryGetValue(name, out int v) ? v : 0; }
-		public void SetFloat(string name, float value) { S.floats[name] = value; }
-		public float GetFloat(string name) { return S.floats.TryGetValue(name, out float v) ? v : 0f; }
-		public void SetBool(string name, bool value) { S.bools[name] = value; }
-		// As in the engine, GetBool also reads a trigger: true from SetTrigger until ResetTrigger.
+		// As in the engine, GetBool also reads a trigger: true once SetTrigger has set it.
 		public bool GetBool(string name) { return S.bools.TryGetValue(name, out bool v) && v; }
 		public void SetTrigger(string name) { S.bools[name] = true; }
-		public void ResetTrigger(string name) { S.bools[name] = false; }
 
 		// Stand-in for an event placed in a clip: while the int parameter holds value, every `every`
 		// seconds of the clip's time (scaled time times speed) the method is sent by name to the object.
@@ -102,10 +96,8 @@ namespace UnityEngine
 		}
 
 		States states;
-		bool playing;
 		// Stand-in: the clip last played or cross-faded (null before any).
 		public string lastPlayed { get; private set; }
-		public bool isPlaying { get { return playing && lastPlayed != null; } }
 
 		Dictionary<string, AnimationState> Map
 		{
@@ -138,16 +130,7 @@ namespace UnityEngine
 			foreach (AnimationState st in Map.Values) st.enabled = false;
 			this[animation].enabled = true;
 			lastPlayed = animation;
-			playing = true;
 			return true;
 		}
-
-		public void Stop()
-		{
-			playing = false;
-			foreach (AnimationState st in Map.Values) st.enabled = false;
-		}
-
-		public bool IsPlaying(string name) { return playing && name == lastPlayed; }
 	}
 }

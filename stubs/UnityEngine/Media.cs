@@ -17,9 +17,7 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
-		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 		bool sounding;
 		float until;
 
@@ -35,16 +33,6 @@ namespace UnityEngine
 			sounding = true;
 			until = Time.time + clip.length;
 		}
-
-		public void Stop() { sounding = false; }
-
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
-		{
-			if (clip == null) return;
-			float end = Time.time + clip.length;
-			if (!isPlaying) { sounding = true; until = end; }
-			else if (!loop) until = Math.Max(until, end);
-		}
 	}
 
 	public class AudioListener : Behaviour
@@ -54,10 +42,7 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		bool playing;
-		public bool isPlaying { get { return playing && gameObject.activeInHierarchy; } }
-		public void Play() { playing = true; }
-		public void Stop() { playing = false; }
+		public void Play() { }
 	}
 
 	public class Renderer : Component
@@ -96,7 +81,6 @@ namespace UnityEngine
 			set { Points p = P; Array.Resize(ref p.at, Math.Max(0, value)); }
 		}
 		public int numPositions { get { return positionCount; } set { positionCount = value; } }
-		public void SetVertexCount(int count) { positionCount = count; }
 		public void SetPosition(int index, Vector3 position) { P.at[index] = position; }
 		public Vector3 GetPosition(int index) { return P.at[index]; }
 	}
@@ -104,30 +88,11 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Material() { name = "Material"; }
-		public Material(Material source)
-		{
-			name = source.name;
-			color = source.color;
-			mainTexture = source.mainTexture;
-		}
-		public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
-		public Texture mainTexture { get; set; }
 	}
 
 	public class Texture : Object
 	{
 		protected Texture() { }
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
-	}
-
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height)
-		{
-			this.width = width;
-			this.height = height;
-		}
 	}
 
 	public class Sprite : Object

@@ -7,7 +7,6 @@ namespace UnityEngine.AI
 	{
 		public float speed { get; set; } = 3.5f;
 		public float angularSpeed { get; set; } = 120f;
-		public float acceleration { get; set; } = 8f;
 		public float stoppingDistance { get; set; }
 		public bool autoBraking { get; set; } = true;
 		public bool updateRotation { get; set; } = true;
@@ -80,8 +79,6 @@ namespace UnityEngine.AI
 	public struct NavMeshHit
 	{
 		public Vector3 position { get; set; }
-		public float distance { get; set; }
-		public bool hit { get; set; }
 	}
 
 	public static class NavMesh
@@ -91,7 +88,7 @@ namespace UnityEngine.AI
 		// The whole ground is walkable: the point is put on it and the search succeeds.
 		public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
 		{
-			hit = new NavMeshHit { position = new Vector3(sourcePosition.x, 0f, sourcePosition.z), distance = Math.Abs(sourcePosition.y), hit = true };
+			hit = new NavMeshHit { position = new Vector3(sourcePosition.x, 0f, sourcePosition.z) };
 			return true;
 		}
 	}

@@ -6,14 +6,14 @@ using UnityEngine.AI;
 
 namespace UnityEngine
 {
-	public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
+	public enum ForceMode { Force = 0, Impulse = 1 }
 
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
+		FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8,
 		FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64,
-		FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126
+		FreezeRotation = 112
 	}
 
 	public class Collider : Component
@@ -65,7 +65,7 @@ namespace UnityEngine
 		public bool useGravity { get; set; } = true;
 		public bool isKinematic { get; set; }
 		public RigidbodyConstraints constraints { get; set; }
-		Vector3 pending;	// acceleration from Force / Acceleration, applied by the next step
+		Vector3 pending;	// acceleration from Force, applied by the next step
 
 		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
 		{
@@ -74,9 +74,7 @@ namespace UnityEngine
 			switch (mode)
 			{
 				case ForceMode.Force: pending = pending + force * (1f / m); break;
-				case ForceMode.Acceleration: pending = pending + force; break;
 				case ForceMode.Impulse: velocity = velocity + force * (1f / m); break;
-				default: velocity = velocity + force; break;
 			}
 		}
 
@@ -137,14 +135,10 @@ namespace UnityEngine
 	{
 		internal Collision(Collider other)
 		{
-			collider = other;
 			gameObject = other.gameObject;
-			transform = other.transform;
 			rigidbody = other.attachedRigidbody;
 		}
 		public GameObject gameObject { get; }
-		public Transform transform { get; }
-		public Collider collider { get; }
 		public Rigidbody rigidbody { get; }
 	}
 
@@ -152,15 +146,13 @@ namespace UnityEngine
 	{
 		public Vector3 point { get; set; }
 		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
 	}
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~4, AllLayers = -1;
+		public const int DefaultRaycastLayers = ~4;
 		public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
 
 		public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore = true)
@@ -192,7 +184,7 @@ namespace UnityEngine
 				{
 					best = t;
 					found = true;
-					hitInfo = new RaycastHit { collider = c, distance = t, point = origin + d * t, normal = n };
+					hitInfo = new RaycastHit { collider = c, point = origin + d * t, normal = n };
 				}
 			}
 			return found;
