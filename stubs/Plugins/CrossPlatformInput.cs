@@ -7,7 +7,7 @@ public static class CrossPlatformInput
 {
 	static readonly Dictionary<string, VirtualButton> buttons = new Dictionary<string, VirtualButton>();
 
-	public static float GetAxis(string name, bool raw = false)
+	public static float GetAxis(string name)
 	{
 		return Input.GetAxis(name);
 	}
@@ -35,14 +35,12 @@ public static class CrossPlatformInput
 	public class VirtualButton
 	{
 		public string name { get; private set; }
-		public bool matchWithInputManager { get; private set; }
 		bool pressed;
 		int pressedFrame = -10, reportedFrame = -10;
 
 		public VirtualButton(string name, bool pairWithInputManager)
 		{
 			this.name = name;
-			matchWithInputManager = pairWithInputManager;
 			buttons[name] = this;
 		}
 

@@ -166,6 +166,9 @@ namespace UnityEngine
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		internal virtual void OnEngineAwake() { }
 		internal virtual void OnEngineDestroy() { }
+		// A copy made by Instantiate, after its references were pointed into the copy: state held in
+		// objects of its own is copied here.
+		internal virtual void OnEngineClone() { }
 	}
 
 	public class Behaviour : Component

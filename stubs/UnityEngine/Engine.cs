@@ -102,7 +102,7 @@ namespace UnityEngine
 			var copy = CloneTree(source, null, map);
 			copy.name = source.name + "(Clone)";
 			place?.Invoke(copy.transform);
-			foreach (var c in map.Values.OfType<Component>()) if (!(c is Transform)) Remap(c, map);
+			foreach (var c in map.Values.OfType<Component>()) if (!(c is Transform)) { Remap(c, map); c.OnEngineClone(); }
 			if (!building) foreach (var t in copy.transform.Subtree().ToList()) if (t.gameObject.activeInHierarchy) t.gameObject.Activated();
 			return map[original];
 		}

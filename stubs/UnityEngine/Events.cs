@@ -8,12 +8,9 @@ namespace UnityEngine.Events
 	public class UnityEvent
 	{
 		readonly List<UnityAction> m_Calls = new List<UnityAction>();
-		// The component holding this event; a copied component (Instantiate) gets its own copy of the event.
-		internal object owner;
-
-		internal T CopyFor<T>(object newOwner) where T : UnityEvent, new()
+		internal T Copy<T>() where T : UnityEvent, new()
 		{
-			var e = new T { owner = newOwner };
+			var e = new T();
 			e.m_Calls.AddRange(m_Calls);
 			return e;
 		}

@@ -188,18 +188,10 @@ namespace UnityEngine.UI
 		{
 		}
 
-		ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
 
-		public ButtonClickedEvent onClick
-		{
-			get
-			{
-				if (m_OnClick.owner == null) m_OnClick.owner = this;
-				else if (!ReferenceEquals(m_OnClick.owner, this)) m_OnClick = m_OnClick.CopyFor<ButtonClickedEvent>(this);
-				return m_OnClick;
-			}
-			set { m_OnClick = value; }
-		}
+		// A copy made by Instantiate gets its own event, with the template's listeners.
+		internal override void OnEngineClone() { onClick = onClick.Copy<ButtonClickedEvent>(); }
 	}
 
 	public class Scrollbar : Selectable
