@@ -1,5 +1,5 @@
 // The forest (F1): DinoCtrl_F steers dino 0 along a line of trees and animals, DinoCollider_F scores them
-// against ForestTaskScript's targets; a touch button presses the virtual Jump.
+// against ForestTaskScript's targets; a Jump button jumps and a touch button presses the virtual Jump.
 using UnityEngine;
 using static Build;
 
@@ -30,6 +30,7 @@ public static class ForestScene
 			Box(thing, new Vector3(1, 2, 1));
 			if (i == 3 || i == 4) thing.AddComponent<Rigidbody>().mass = 100;
 		}
+		Button("Jump", null, dino.JumpFromButton);
 		var jump = Add<GUITexture>("JumpBtn");
 		jump.screenRect = new Rect(1120, 40, 120, 120);
 		jump.gameObject.AddComponent<ButtonB>().buttonName = "Jump";

@@ -43,9 +43,9 @@ public static class Program
 		switch (words[0])
 		{
 			case "wait": Seconds(Number(words, 1)); break;
-			case "click": Click(words[1]); Frames(1); break;
+			case "click": Event(words[0] + " " + words[1], () => Click(words[1])); Frames(1); break;
 			case "down":
-			case "up": Controls.Hold(words[1], words[0] == "down"); Frames(1); break;
+			case "up": Event(words[0] + " " + words[1], () => Controls.Hold(words[1], words[0] == "down")); Frames(1); break;
 			case "key":
 				var keys = words[1].Split('+').Select(k => (KeyCode)Enum.Parse(typeof(KeyCode), k)).ToList(); // KEY or KEY+KEY...
 				keys.ForEach(k => Input.SetKey(k, true));
@@ -88,6 +88,17 @@ public static class Program
 			string before = Engine.SceneName;
 			Engine.Frame(FrameTime);
 			if (Engine.SceneName != before) Console.WriteLine("[scene " + Engine.SceneName + "]");
+		}
+	}
+
+	/// <summary>Runs a UI event as the engine's event system does: an exception thrown by game code is logged and play goes on.</summary>
+	static void Event(string name, Action handler)
+	{
+		try { handler(); }
+		catch (Exception e)
+		{
+			Engine.Errors.Add(e);
+			Console.WriteLine("Exception in " + name + ": " + e);
 		}
 	}
 

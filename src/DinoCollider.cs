@@ -207,8 +207,6 @@ public class DinoCollider : MonoBehaviour {
 		{
 			ScoreInGame += 5 ;
 			Text_Up.myScript.TextUpClone2(5,Obj.transform.position);
-			// Shows floating text twice for a single 5-point score.
-			Text_Up.myScript.TextUpClone2(5,Obj.transform.position);
 			ForceObj(50,Obj.gameObject) ;
 		}
 		if(Obj.gameObject.tag == "Tree_Big" && Obj.gameObject.GetComponent<Rigidbody>() == null)

@@ -222,6 +222,7 @@ public class DinoController : MonoBehaviour
 
         if (CrossPlatformInput.GetButtonDown("Jump"))
         {
+            JumpUp();
             Is_Jump = true;
         }
 

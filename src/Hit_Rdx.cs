@@ -106,8 +106,8 @@ public class Hit_Rdx : MonoBehaviour {
 		} else if (IsLivesEnergy_obj) {
 
 			int a = PlayerPrefs.GetInt ("NoOfEnergies");
-			// The stored count grows by one only when it is already above 10.
-			if (a > 10) {
+			// The stored count grows by one up to 10.
+			if (a < 10) {
 				PlayerPrefs.SetInt ("NoOfEnergies",a+1);
 			}
 

@@ -24,7 +24,7 @@ public class LevelInfo : MonoBehaviour
         // The bar's x scale is the remaining fraction. Example: with mf_MainHealth 50, each hit
         // costs 10, so the fifth hit reaches 0.
         mg_HealthObj.transform.localScale = new Vector3((mf_Health / mf_MainHealth), mg_HealthObj.transform.localScale.y, mg_HealthObj.transform.localScale.z);
-        if (mg_HealthObj.transform.localScale.x <= 0)
+        if (mg_HealthObj.transform.localScale.x <= 0 && !_isLF)
         {
             mg_HealthObj.SetActive(false);
             Debug.Log("---- Call LF");

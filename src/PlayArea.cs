@@ -341,7 +341,7 @@ public class PlayArea : MonoBehaviour {
         {
             if (Application.loadedLevelName == MenuScript.MainGameScene)
             {
-                if (CityTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1))
+                if (CityTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1) && CityTaskScript.myScript.CurrentLevel < 15)
                 {
                     PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, PlayerPrefs.GetInt(MyGameprefs.Current1Level) + 1);
                     print(" " + CityTaskScript.myScript.CurrentLevel);

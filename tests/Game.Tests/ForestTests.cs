@@ -21,8 +21,8 @@ public class ForestTests
 		Assert.Equal(1, DinoCollider_F.myScript.Count_Zebra);
 	}
 
-	// F1: the arrows run (walk and run at once), the stick walks, Space jumps; the touch button's virtual Jump
-	// holds the dino in its jump, so walking no longer changes its clip.
+	// F1: the arrows run (walk and run at once), the stick walks, Space, the Jump button and the touch button's
+	// virtual Jump jump; once landed, walking changes the clip again.
 	[Fact]
 	public void DinoRunsWalksTurnsAndJumps()
 	{
@@ -32,9 +32,11 @@ public class ForestTests
 		Assert.True(dino.position.y > 3);
 		Play.Run("load Forest_Final\nkey RightArrow 1\n");
 		Assert.Equal(40, GameObject.Find("Dino").transform.eulerAngles.y, 0);
-		Play.Run("load Forest_Final\ndown JumpBtn\nup JumpBtn\nkey UpArrow 0.3\n");
-		Assert.Equal("IdleNew", GameObject.Find("Dino0").GetComponent<Animation>().lastPlayed);
-		Play.Run("load Forest_Final\nkey UpArrow 0.3\n");
+		Play.Run("load Forest_Final\nclick Jump\nwait 0.5\n");
+		Assert.True(GameObject.Find("Dino").transform.position.y > 3);
+		Play.Run("load Forest_Final\ndown JumpBtn\nup JumpBtn\nwait 0.5\n");
+		Assert.True(GameObject.Find("Dino").transform.position.y > 3);
+		Play.More("wait 1\nkey UpArrow 0.3\n");
 		Assert.Equal("RunNew", GameObject.Find("Dino0").GetComponent<Animation>().lastPlayed);
 	}
 }

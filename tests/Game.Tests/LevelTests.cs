@@ -75,18 +75,20 @@ public class LevelTests
 		Assert.Equal(15, Find("CameraPivot").transform.localEulerAngles.y, 0);
 		More("down TouchJump\n");
 		Assert.True(CrossPlatformInput.GetButton("Jump"));
-		More("up TouchJump\n");
+		More("up TouchJump\nwait 0.5\n");
 		Assert.False(CrossPlatformInput.GetButton("Jump"));
+		Assert.InRange(At("Dino").y, 3, 4.5f);
 	}
 
 	[Fact]
 	public void G3_PropsScoreOnceEach()
 	{
-		var o = Level(1, "click Play\nkey RightArrow 0.75\naxis Vertical 0.5 8.2\nscreen\n"
+		var o = Level(1, "click Play\nkey RightArrow 0.75\naxis Vertical 0.5 3.3\nscreen\naxis Vertical 0.5 4.9\nscreen\n"
 			+ "axis Vertical -0.5 2\naxis Vertical 0.5 1\nscreen\naxis Vertical 0.5 2.6\n").Split("> screen");
+		Assert.Single(o[1].Split('\n'), l => l.EndsWith("TextUp(Clone): +5"));	// the palm tree's score shows once
 		// Light 10, palm 5, big tree 7, van 30, man 50, dumpster 60; backing into the dumpster again scores nothing.
-		Assert.Contains("text Damage: Damage   162", o[1]);
 		Assert.Contains("text Damage: Damage   162", o[2]);
+		Assert.Contains("text Damage: Damage   162", o[3]);
 		Assert.Equal(75, Health);	// the hydrant blasted
 		Assert.Equal("SecondHit", Find("Fan").tag);
 		Assert.True(At("StreetLight").x > 20);	// knocked the way the dino faces
@@ -168,6 +170,8 @@ public class LevelTests
 		Assert.Equal(2, PlayerPrefs.GetInt("UnLckLevels1"));
 		Assert.Contains("[scene Menu]", More("click Nextlevel\nwait 0.5\n"));
 		Assert.Equal(900, PlayerPrefs.GetInt("totalMoney"));
+		Level(15, "click Play\ndown Fire\nkey UpArrow 62\nup Fire\nwait 2.5\n");
+		Assert.Equal(15, PlayerPrefs.GetInt("UnLckLevels1"));	// the last level unlocks nothing past it
 	}
 
 	[Fact]
@@ -211,6 +215,7 @@ public class LevelTests
 		Assert.Contains("text CashNote: +1000 Coins", s[1]);
 		Assert.Contains("text HealthNote: Health Refilled", s[1]);
 		Assert.Contains("text EnergyNote: Energy +1", s[1]);
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfEnergies"));
 		Assert.DoesNotContain("Note", s[2]);
 		Assert.True(At("RdxBox").y > 5);	// thrown by the blast
 		Assert.Equal(new Vector3(0, 0, 50), At("HospitalIcon"));	// 50 units toward the hospital
@@ -250,7 +255,8 @@ public class LevelTests
 		Assert.Contains("---- Call LF", o);
 		Assert.NotNull(Find("HospitalBlast"));
 		Assert.Null(Find("LevelFailPage"));
-		More("wait 4.6\n");
+		o += More("wait 4.6\n");
 		Assert.NotNull(Find("LevelFailPage"));
+		Assert.Equal(2, o.Split("---- Call LF").Length);	// later bites do not bring it down again
 	}
 }

@@ -80,6 +80,9 @@ public class MenuTests
 		Assert.NotNull(Find("Store_Ui"));
 		Assert.Null(Find("NoCashPop"));
 		Assert.Single(MenuScript.myScript.lastPage_opened);
+		// Going back past the last page throws in the click; it is logged and play goes on.
+		Program.Run(new StringReader("click Back_btn\n" + W + "click Back_btn\n" + W));
+		Assert.IsType<ArgumentOutOfRangeException>(Assert.Single(Engine.Errors));
 	}
 
 	[Fact]
