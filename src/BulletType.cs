@@ -40,6 +40,8 @@ public class BulletType : MonoBehaviour
     public void StartShooting()
     {
         CanShoot = true;
+        // A loop still in its wait from an earlier press is stopped, so only one loop fires.
+        this.StopCoroutine("Shootwithloop");
         this.StartCoroutine("Shootwithloop");
         
         CnControls.SimpleJoystick.Isdraging = true;

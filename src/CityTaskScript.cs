@@ -407,7 +407,7 @@ public class CityTaskScript : MonoBehaviour
 			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
-			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.statue1_image);
+			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Robot_image);
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Tanker_image);
 
@@ -415,7 +415,7 @@ public class CityTaskScript : MonoBehaviour
 
 
 
-			TickObj_Statue = GamePlayScript.mee.MissionsObj_ui [0].gameObject;
+			TickObj_Robots = GamePlayScript.mee.MissionsObj_ui [0].gameObject;
 			TickObj_Soldier = GamePlayScript.mee.MissionsObj_ui [1].gameObject;
 			TickObj_Tanker = GamePlayScript.mee.MissionsObj_ui [2].gameObject;
 
@@ -513,14 +513,14 @@ public class CityTaskScript : MonoBehaviour
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Drone_image);
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
-			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Tanker_image);
+			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Robot_image);
 
 			TargetCount = 12;
 
 
 			TickObj_Drone = GamePlayScript.mee.MissionsObj_ui [0].gameObject;
 			TickObj_Soldier = GamePlayScript.mee.MissionsObj_ui [1].gameObject;
-			TickObj_Tanker = GamePlayScript.mee.MissionsObj_ui [2].gameObject;
+			TickObj_Robots = GamePlayScript.mee.MissionsObj_ui [2].gameObject;
 
 
 
@@ -600,7 +600,7 @@ public class CityTaskScript : MonoBehaviour
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Drone_image);
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
-			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Tanker_image);
+			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Robot_image);
 
 			TargetCount = 16;
 
@@ -608,7 +608,7 @@ public class CityTaskScript : MonoBehaviour
 
 			TickObj_Drone = GamePlayScript.mee.MissionsObj_ui [0].gameObject;
 			TickObj_Soldier = GamePlayScript.mee.MissionsObj_ui [1].gameObject;
-			TickObj_Tanker = GamePlayScript.mee.MissionsObj_ui [2].gameObject;
+			TickObj_Robots = GamePlayScript.mee.MissionsObj_ui [2].gameObject;
 
 
 		} else if (CurrentLevel == 15) {

@@ -417,20 +417,20 @@ public class DinoCollider : MonoBehaviour {
 			if(BloodPart != null)
 			{
 				BloodClone = Instantiate(BloodPart,new Vector3(0,0,0),Quaternion.identity) as GameObject;
-				BloodClone.transform.parent = Obj.gameObject.transform ;
-				BloodClone.transform.localPosition = Vector3.zero ;
+				BloodClone.transform.parent = Obj.gameObject.transform.parent ;
+				BloodClone.transform.localPosition = Obj.transform.localPosition ;
 				BloodClone.gameObject.SetActive(true);
 			}
-			// _remove=true deactivates the person right after scoring. This happens in the same
-			// frame, so the blood clone parented to them is hidden too.
+			// _remove=true deactivates the person right after scoring. The blood clone is placed where
+			// they stand, under their parent, so it stays shown.
 			ForceObj(80,Obj.gameObject , true);
 
 		}
 		// Animal and dino blocks have no Rigidbody guard. Setting the tag to "SecondHit" at the
-		// end is what stops a repeat score. Their instance counters are never incremented here, so
-		// the count check compares against the inspector value.
+		// end is what stops a repeat score. Each counts itself before its target check.
 		if(Obj.gameObject.tag == "Stag")
 		{
+			Count_Stag ++;
 			ScoreInGame += 50;
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();
 
@@ -450,6 +450,7 @@ public class DinoCollider : MonoBehaviour {
 
 		if(Obj.gameObject.tag == "Zebra")
 		{
+			Count_Zebra ++;
 			ScoreInGame += 50;
 			Text_Up.myScript.TextUpClone2(50,Obj.transform.position);
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();
@@ -466,6 +467,7 @@ public class DinoCollider : MonoBehaviour {
 
 		if(Obj.gameObject.tag == "Sheep")
 		{
+			Count_Sheep ++;
 			ScoreInGame += 50;
 			Text_Up.myScript.TextUpClone2(50,Obj.transform.position);
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();
@@ -482,6 +484,7 @@ public class DinoCollider : MonoBehaviour {
 
 		if(Obj.gameObject.tag == "DinoChild2")
 		{
+			Count_Prasaaurolophs ++;
 			ScoreInGame += 200;
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();
 			Text_Up.myScript.TextUpClone2(200,Obj.transform.position);
@@ -497,6 +500,7 @@ public class DinoCollider : MonoBehaviour {
 		}
 		if(Obj.gameObject.tag == "DinoChild1")
 		{
+			Count_Apatosaurus ++;
 			ScoreInGame += 150;
 			Text_Up.myScript.TextUpClone2(150,Obj.transform.position);
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();
@@ -512,6 +516,7 @@ public class DinoCollider : MonoBehaviour {
 		}
 		if(Obj.gameObject.tag == "Bear")
 		{
+			Count_Bear ++;
 			ScoreInGame += 150;
 			Text_Up.myScript.TextUpClone2(150,Obj.transform.position);
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();
@@ -527,6 +532,7 @@ public class DinoCollider : MonoBehaviour {
 
 		if(Obj.gameObject.tag == "Cow")
 		{
+			Count_Cow ++;
 			ScoreInGame += 100;
 			Text_Up.myScript.TextUpClone2(100,Obj.transform.position);
 			Obj.gameObject.GetComponent<RoamAnim1>().CallDied();

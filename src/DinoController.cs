@@ -133,9 +133,9 @@ public class DinoController : MonoBehaviour
 
             WalkForward();
             IsForward = true;
-            // The step sound is started with a 0.1 s delay, but only while it is not already
-            // playing.
-            if (!Sound_FootStep.GetComponent<AudioSource>().isPlaying)
+            // The step sound is started with a 0.1 s delay, but only while it is neither playing
+            // nor already waiting to start.
+            if (!Sound_FootStep.GetComponent<AudioSource>().isPlaying && !IsInvoking("FootStep"))
             {
                 Invoke("FootStep", 0.1f);
             }
@@ -252,7 +252,7 @@ public class DinoController : MonoBehaviour
     /////////////////////////////////////////////// Controller of DINO ///////////////////////////
     private void WalkForward()
     {
-        transform.Translate(0.9f * MoveDir * Time.deltaTime);
+        transform.Translate(0.9f * MoveDir * Time.deltaTime, Space.World);
 
         if (!Is_Jump)
         {
@@ -262,7 +262,7 @@ public class DinoController : MonoBehaviour
 
     private void RunForward()
     {
-        transform.Translate(Forward_speed * 1.5f * MoveDir * Time.deltaTime);
+        transform.Translate(Forward_speed * 1.5f * MoveDir * Time.deltaTime, Space.World);
 
         if (!Is_Jump)
         {
@@ -275,7 +275,7 @@ public class DinoController : MonoBehaviour
 
     private void WalkBackward()
     {
-        transform.Translate(-0.5f * MoveDir * Time.deltaTime);
+        transform.Translate(-0.5f * MoveDir * Time.deltaTime, Space.World);
         m_ANim.CrossFade("WalkNew");
     }
 

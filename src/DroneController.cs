@@ -48,7 +48,7 @@ public class DroneController : MonoBehaviour {
 						Debug.Log ("---- Shoot Now");
 						mb_CanShoot = true;
 						// mb_CanShoot makes this start only once. Firing then repeats every 0.7 s
-						// after 1 s, even out of range, until health reaches zero.
+						// after 1 s, while in range, until health reaches zero.
 						InvokeRepeating("Shoot",1f,0.7f);
 					}
 				}
@@ -58,7 +58,7 @@ public class DroneController : MonoBehaviour {
 
 		void Shoot()
 		{
-			if (mf_Health > 0) 
+			if (mf_Health > 0 && _dist <= mf_DisttoShoot) 
 			{
 				// After the increment BulletCount is 2 to 21, and the pair used is children
 				// BulletCount and BulletCount-1. AllBullets_Ai therefore needs at least 22
@@ -137,9 +137,9 @@ public class DroneController : MonoBehaviour {
 				{
 					mlist_Obj [i].isKinematic = false;
 					// Integer Random.Range excludes the max: x is -5 to 4 and y 2 to 4, times
-					// speed; angular components are -1 or 0.
+					// speed; angular components are -1 to 1.
 					mlist_Obj [i].AddForce((new Vector3 (Random.Range (-5, 5), Random.Range (2, 5), 0) * speed));
-					mlist_Obj [i].angularVelocity = new Vector3 (Random.Range (-1, 1), Random.Range (-1, 1), Random.Range (-1, 1));
+					mlist_Obj [i].angularVelocity = new Vector3 (Random.Range (-1f, 1f), Random.Range (-1f, 1f), Random.Range (-1f, 1f));
 				}
 			}
 			DinoCollider.myScript.TargetCheck();

@@ -77,13 +77,13 @@ public class Hit_Rdx : MonoBehaviour {
 				ObjParticle.transform.parent = null;
 				ObjParticle.SetActive (true);
 			}
-			gameObject.SetActive (false);
 			// The notice appears only if its Text is assigned, and is hidden again after 3 s.
 			if (RefillEnergy) {
 				TextBGImg.gameObject.SetActive (true);
 				RefillEnergy.gameObject.SetActive (true);
 				Invoke ("FullHealth", 3f);
 			}
+			gameObject.SetActive (false);
 			Debug.LogError ("PlayerHealth Increased::");
 
 		} else if (IsCoins_obj) {
@@ -95,12 +95,12 @@ public class Hit_Rdx : MonoBehaviour {
 				ObjParticle.transform.parent = null;
 				ObjParticle.SetActive (true);
 			}
-			gameObject.SetActive (false);
 			if (CashDisplayText) {
 				TextBGImg.gameObject.SetActive (true);
 				CashDisplayText.gameObject.SetActive (true);
 				Invoke ("CashDisplay", 3f);
 			}
+			gameObject.SetActive (false);
 			Debug.LogError("Coins 1000 added::" );
 
 		} else if (IsLivesEnergy_obj) {
@@ -115,12 +115,12 @@ public class Hit_Rdx : MonoBehaviour {
 				ObjParticle.transform.parent = null;
 				ObjParticle.SetActive (true);
 			}
-			gameObject.SetActive (false);
 			if (EnergyBar) {
 				TextBGImg.gameObject.SetActive (true);
 				EnergyBar.gameObject.SetActive (true);
 				Invoke ("Energy", 3f);
 			}
+			gameObject.SetActive (false);
 			Debug.LogError("Energy+1 Increased::" );
 
 		} else {		
@@ -130,9 +130,8 @@ public class Hit_Rdx : MonoBehaviour {
 				objectBlasted = true;
 				blastParticle.SetActive (true);
 				GetComponent<Rigidbody> ().mass = 5;
-				// The first argument is the force and the third the radius, so radius sets
-				// strength and power sets reach.
-				GetComponent<Rigidbody> ().AddExplosionForce (radius, transform.position, power, 3.0F);
+				// The first argument is the force and the third the radius.
+				GetComponent<Rigidbody> ().AddExplosionForce (power, transform.position, radius, 3.0F);
 				gameObject.GetComponent<MeshRenderer> ().material = objectBlastMaterial;
 
 				gameObject.GetComponent<MeshRenderer> ().enabled = false;
@@ -225,7 +224,7 @@ public class Hit_Rdx : MonoBehaviour {
 			other.gameObject.GetComponent<Rigidbody> ().useGravity = true;
 			other.gameObject.GetComponent<BoxCollider> ().isTrigger = false;
 			other.gameObject.GetComponent<Rigidbody> ().mass = 1;
-			other.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (radius, transform.position, power, 3.0F);
+			other.gameObject.GetComponent<Rigidbody> ().AddExplosionForce (power, transform.position, radius, 3.0F);
 			other.gameObject.GetComponent<Rigidbody> ().AddForce (Vector3.up * 100);
 			
 			Invoke ("NormaliseObject", 1.5f);

@@ -180,7 +180,7 @@ public class JeepController : MonoBehaviour
 
             _effect.transform.parent = Bullet_Pos.transform;
             _effect.transform.localPosition = Vector3.zero;
-            _effect.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+            _effect.transform.localRotation = Quaternion.identity;
             
 
             // Aiming starts again after each shot, so aim, delay and shoot loop while mb_IsActive.

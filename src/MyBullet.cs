@@ -71,6 +71,10 @@ public class MyBullet : DinoCollider {
 
     void OnTriggerEnter(Collider other)
     {
+        // A bullet hits once: after its first hit it only flies on until its reset.
+        if (!canMove)
+            return;
+
         // Tags here need an exact match, while the later ones match by substring, so branch order
         // decides which controller gets the hit. Each tagged object must carry that component, or
         // GetComponent returns null.

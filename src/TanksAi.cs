@@ -60,14 +60,15 @@ public class TanksAi : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Has no effect before the level starts, and it is never retried later. Calling it twice
-	/// stacks a second repeating shotNow.
+	/// Has no effect before the level starts, and it is never retried later. Calling it again
+	/// restarts the one repeating shotNow.
 	/// </summary>
 	public void StartFollowing()
 	{										
 		if (PlayArea.mYScript.Is_GameStarted)					//Block fire before level start
 		{
 			CanFollow = true;
+			CancelInvoke("shotNow");
 			// Rocket launchers ignore ShootRate and always fire every 3 seconds.
 			if (!IsRocketLauncher)								//Rocket launcher always has 3 sec delay
 				InvokeRepeating("shotNow", 0.2f, ShootRate);
@@ -186,8 +187,7 @@ public class TanksAi : MonoBehaviour {
 		}
 		if (IsRocketLauncher && HasGun && !IsBlasted && !PlayArea.IsIn_missionComplete && !GameTimerHandler.myScript.Is_LevelFail) 		//Rocket Launcher fire
 		{				
-			// Rocket launchers cycle through children 0..9 but never increment BulletCount, so
-			// each shot reuses child 0.
+			// Rocket launchers cycle through children 0..9.
 			if (BulletCount >= 10) {
 				BulletCount = 0;
 			}
@@ -197,6 +197,7 @@ public class TanksAi : MonoBehaviour {
 	        bullet.transform.rotation = firepoint.transform.rotation;
 	        bullet.GetComponent<MyBullet>().canMove =  true;
 	        bullet.SetActive(true);
+	        BulletCount++;
 			Invoke("ShotDino", 0.5f);
 		}
 	}
@@ -211,9 +212,8 @@ public class TanksAi : MonoBehaviour {
 			TankHealth -= damge;
 		}
 	    HealthObj.transform.localScale = new Vector3(TankHealth/TankMainHealth, HealthObj.transform.localScale.y, HealthObj.transform.localScale.z);
-		// Death is decided from the bar scale, so health at or below zero blasts the unit. A later
-		// hit can blast it again and run ForceObj a second time.
-		if (HealthObj.transform.localScale.x <= 0) {
+		// Death is decided from the bar scale, so health at or below zero blasts the unit, once.
+		if (HealthObj.transform.localScale.x <= 0 && !IsBlasted) {
 			IsBlasted =  true;
 			if (Istanker == true || IsRocketLauncher) {											//Stop follow if tanker blasted
 				m_agent.enabled =  false;

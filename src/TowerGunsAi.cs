@@ -64,7 +64,7 @@ public class TowerGunsAi : MonoBehaviour {
 	// Logic of fire/shooting
     void shotNow()
 	{
-		if (StartShooting && !PlayArea.IsIn_missionComplete && !GameTimerHandler.myScript.Is_LevelFail && DinoVisible)
+		if (StartShooting && !IsBlasted && !PlayArea.IsIn_missionComplete && !GameTimerHandler.myScript.Is_LevelFail && DinoVisible)
 		{
 			fireEffect.Play ();
             // Uses pool children 0..20 and the same AllBullets_Ai pool as TanksAi, each with its

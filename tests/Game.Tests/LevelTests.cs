@@ -48,6 +48,13 @@ public class LevelTests
 		MenuScript.TaskTextt = new[] { "Kill 4 Soldiers", "Destroy 1 Robot", "", "" };
 		PlayerPrefs.SetInt("Current1Level", 3);
 		Assert.Contains("text Mission2: Destroy 1 Robot", More("load Ingame_BK\nscreen"));
+		// Levels 11 and 14 count their robots on the third row.
+		foreach (int n in new[] { 11, 14 })
+		{
+			Level(n, "");
+			Assert.Equal("Robot", Find("TaskRow3").transform.GetChild(0).GetComponent<Image>().sprite.name);
+			Assert.Equal(Find("TaskRow3"), CityTaskScript.myScript.TickObj_Robots);
+		}
 	}
 
 	[Fact]
@@ -63,6 +70,8 @@ public class LevelTests
 		More("key DownArrow 1\nkey LeftArrow 1\n");
 		Assert.Equal(9 + 13.5f + 12 - 5, At("Dino").x, 1);
 		Assert.Equal(300, Find("Dino").transform.eulerAngles.y, 0);
+		More("axis Vertical 0.5 1\n");
+		Assert.Equal(9 + 13.5f + 12 - 5 + 4.5f, At("Dino").x, 1);	// along the heading it has turned to
 		More("wait 0.2\n");
 		Assert.Equal("IdleNew", clip.lastPlayed);
 		More("key Space\nwait 0.3\nkey Space\nwait 0.2\n");
@@ -83,7 +92,7 @@ public class LevelTests
 	[Fact]
 	public void G3_PropsScoreOnceEach()
 	{
-		var o = Level(1, "click Play\nkey RightArrow 0.75\naxis Vertical 0.5 3.3\nscreen\naxis Vertical 0.5 4.9\nscreen\n"
+		var o = Level(1, "click Play\nkey RightArrow 1.5\naxis Vertical 0.5 3.3\nscreen\naxis Vertical 0.5 4.9\nscreen\n"
 			+ "axis Vertical -0.5 2\naxis Vertical 0.5 1\nscreen\naxis Vertical 0.5 2.6\n").Split("> screen");
 		Assert.Single(o[1].Split('\n'), l => l.EndsWith("TextUp(Clone): +5"));	// the palm tree's score shows once
 		// Light 10, palm 5, big tree 7, van 30, man 50, dumpster 60; backing into the dumpster again scores nothing.
@@ -91,7 +100,7 @@ public class LevelTests
 		Assert.Contains("text Damage: Damage   162", o[3]);
 		Assert.Equal(75, Health);	// the hydrant blasted
 		Assert.Equal("SecondHit", Find("Fan").tag);
-		Assert.True(At("StreetLight").x > 20);	// knocked the way the dino faces
+		Assert.True(At("StreetLight").z < -40 && Math.Abs(At("StreetLight").x) < 0.1f);	// knocked the way the dino faces
 		Assert.Null(Find("Man"));
 		Assert.Null(Find("Hydrant"));
 		More("axis Vertical 0.5 4\n");
@@ -113,6 +122,9 @@ public class LevelTests
 		More("wait 2\n");
 		Assert.Equal(0, flying());	// 350 units flown, back in the pool
 		Assert.True(Find("Soldier(Clone)").GetComponent<SoldierController>().personHealth < 100);	// 220 ahead
+		Level(1, "click Play\ndown Fire\nup Fire\ndown Fire\nwait 1\nup Fire\n");
+		pool = BulletType.mee.AllBullets.transform;
+		Assert.Equal(14, flying());	// pressed again at once: one volley, then one loop, not two
 		var o = Level(1, "click Play\nkey RightArrow 1.5\ndown Fire\nwait 1\nup Fire\nscreen");
 		Assert.Contains("text TextUp(Clone): +60", o);
 		Assert.Equal("SecondHit", Find("BusStation").tag);
@@ -145,15 +157,25 @@ public class LevelTests
 		Assert.Contains("---- Shooting", o);
 		Assert.True(Health < 100);
 		More("down Fire\nwait 3\nup Fire\n");
+		Assert.Equal(0, DinoCollider.Count_Tanker);	// the soldiers in front take the bullets that hit them
+		More("down Fire\nwait 4\nup Fire\n");
 		Assert.Equal(1, DinoCollider.Count_Tanker);
 		o = Level(5, "click Play\ndown Fire\nkey UpArrow 38\nup Fire\nwait 2.5\nscreen");
 		Assert.Contains("blasted Drone", o);
-		Assert.Contains("text CoinsEarned: 388", o);	// half of 775
+		Assert.Contains("text CoinsEarned: 338", o);	// half of 675: each bullet hits once
 		Assert.Contains("button CloseMissionCompletpage", o);	// the rocket launcher's next mission
 		Assert.True(PlayArea.IsIn_missionComplete);
 		More("click CloseMissionCompletpage\n");
 		Assert.False(PlayArea.IsIn_missionComplete);
 		Assert.Null(Find("MissionCompletePage"));
+		// The drone (820) fires only while the dino is within its 100.
+		Level(5, "click Play\nwait 2\n");
+		Find("Dino").transform.position = new Vector3(730, 0, 0);
+		More("wait 3\n");
+		Find("Dino").transform.position = Vector3.zero;
+		float before = Health;
+		More("wait 5\n");
+		Assert.InRange(before - Health, 0, 9);	// the tankers' shots, 2 each, and no 5-point volleys each 0.7 s
 	}
 
 	[Fact]
@@ -228,8 +250,8 @@ public class LevelTests
 		Assert.True(At("Crate").x > -20);	// pushed at the start
 		Assert.NotEqual(new Vector3(-30, 0, 90), At("Wanderer"));
 		Assert.Equal(At("Hospital"), DinoController.myScript.LineObjM.GetPosition(2));
-		More("wait 8\nkey LeftArrow 0.75\naxis Vertical 0.9 6\n");
-		Assert.Equal(40 + 2 * 30 - 2 * 9.1f, At("Walker").z, 0);	// 30 s ahead, then back
+		More("wait 8\nkey LeftArrow 1.5\naxis Vertical 0.9 6\n");
+		Assert.Equal(40 + 2 * 30 - 2 * 9.7f, At("Walker").z, 0);	// 30 s ahead, then back
 		Assert.Equal(At("Hospital"), At("HospitalIcon"));
 		float before = Health;
 		More("axis Vertical 0.9 9\nwait 6\n");

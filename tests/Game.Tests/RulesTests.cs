@@ -47,11 +47,11 @@ public class RulesTests
 		Assert.Equal(done + 1, CityTaskScript.myScript.TargetCountDone);
 		Play.More("wait 3.1\n");
 		Assert.False(robots[0].gameObject.activeSelf);
-		// Level 7 has no robot row: the robot counts without a tick.
+		// Level 7 counts its robots on the first row, and the kill ticks it.
 		LevelTests.Level(7, "click Play\n");
-		Assert.Null(CityTaskScript.myScript.TickObj_Robots);
 		done = CityTaskScript.myScript.TargetCountDone;
 		((Robot_AI)Object.FindObjectsOfType(typeof(Robot_AI))[0]).RecieveDamage(20);
 		Assert.Equal(done + 1, CityTaskScript.myScript.TargetCountDone);
+		Assert.Equal("Target 1: 1/2", GameObject.Find("Task1").GetComponent<Text>().text);
 	}
 }
