@@ -72,18 +72,6 @@ public class DinoCollider_F : MonoBehaviour
     void OnCollisionEnter(Collision Obj)
     {
 
-        // This first block only launches the object and retags it. Because the tag then changes,
-        // the later "DinoChild1" block with the +500 score can never be reached.
-        if (Obj.gameObject.tag == "DinoChild1")
-        {
-            if (Obj.gameObject.GetComponent<Rigidbody>() == null)
-            {
-                ForceObj(50f, Obj.gameObject);
-            }
-
-            Obj.gameObject.tag = "SecondHit";
-        }
-
         if (Obj.gameObject.tag == "Tree")
         {
             if (Obj.gameObject.GetComponent<Rigidbody>() == null)
@@ -100,6 +88,7 @@ public class DinoCollider_F : MonoBehaviour
                 if (ForestTaskScript.myScript.Count_Tree > 0 && Count_Tree <= ForestTaskScript.myScript.Count_Tree)
                 {
                     ForestTaskScript.myScript.TargetCountDone++;
+                    TargetCheck();
                 }
 
                 Obj.gameObject.tag = "SecondHit";
@@ -341,6 +330,8 @@ public class DinoCollider_F : MonoBehaviour
         //From Scecond Hit Tag
         if (Obj.gameObject.tag == "SecondHit")
         {
+            // Every hit that scored ends here, so the score shows it even past its target.
+            Text_ScoreInGame.text = ScoreInGame.ToString();
 
             if (Obj.gameObject.GetComponent<Rigidbody>() == null)
             {

@@ -119,7 +119,8 @@ public class DinoCtrl_F : MonoBehaviour
     /////////////////////////////////////////////// Controller of DINO ///////////////////////////
     private void WalkForward()
     {
-        transform.Translate(0.75f * MoveDir * Time.deltaTime);
+        transform.Translate(0.75f * MoveDir * Time.deltaTime, Space.World);
+        MyDino[DinoCount].gameObject.GetComponent<Animation>()["WalkNew"].speed = 1f;
 
         if (!Is_Jump)
         {
@@ -129,7 +130,7 @@ public class DinoCtrl_F : MonoBehaviour
 
     private void RunForward()
     {
-        transform.Translate(1.25f * MoveDir * Time.deltaTime);
+        transform.Translate(1.25f * MoveDir * Time.deltaTime, Space.World);
 
         if (!Is_Jump)
         {
@@ -144,11 +145,10 @@ public class DinoCtrl_F : MonoBehaviour
     {
         // MoveDir is negative here because the stick is pulled back, so the positive 0.5 factor
         // still moves the dino backwards.
-        transform.Translate(0.5f * MoveDir * Time.deltaTime);
+        transform.Translate(0.5f * MoveDir * Time.deltaTime, Space.World);
 
         MyDino[DinoCount].gameObject.GetComponent<Animation>().CrossFade("WalkNew");
-        // Sets the walk clip to play in reverse. Nothing here restores the speed to a positive
-        // value, so later forward walks also play in reverse.
+        // Sets the walk clip to play in reverse; WalkForward sets it forward again.
         MyDino[DinoCount].gameObject.GetComponent<Animation>()["WalkNew"].speed = -1f;
     }
 

@@ -30,8 +30,12 @@ public class ForestTests
 		var dino = GameObject.Find("Dino").transform;
 		Assert.Equal(10 + 3.75f, dino.position.x, 1);
 		Assert.True(dino.position.y > 3);
-		Play.Run("load Forest_Final\nkey RightArrow 1\n");
+		Play.Run("load Forest_Final\nkey RightArrow 1\naxis Vertical 0.5 1\n");
 		Assert.Equal(40, GameObject.Find("Dino").transform.eulerAngles.y, 0);
+		Assert.Equal(2.9f, GameObject.Find("Dino").transform.position.x, 1);	// 3.75 along its heading
+		Assert.Equal(-2.4f, GameObject.Find("Dino").transform.position.z, 1);
+		Play.Run("load Forest_Final\nkey DownArrow 0.5\naxis Vertical 0.5 0.5\n");
+		Assert.Equal(1, GameObject.Find("Dino0").GetComponent<Animation>()["WalkNew"].speed);	// walking forward again plays forward
 		Play.Run("load Forest_Final\nclick Jump\nwait 0.5\n");
 		Assert.True(GameObject.Find("Dino").transform.position.y > 3);
 		Play.Run("load Forest_Final\ndown JumpBtn\nup JumpBtn\nwait 0.5\n");
