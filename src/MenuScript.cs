@@ -346,9 +346,7 @@ public class MenuScript : MonoBehaviour {
 		
 		ButtonSound();
 		
-		// "ls_selection" matches this block and the DinoPlay block further down, so both actions
-		// run for that button.
-		if(_Obj.name=="MenuPlay" || _Obj.name=="ls_selection")
+		if(_Obj.name=="MenuPlay")
 		{
 			// Shutter closes (0 to 1). The panel being opened starts its own delayed reveal.
 			iTween.ValueTo(gameObject,iTween.Hash("from",0,"to",1,"time",0.5f,"onupdatetarget",gameObject,"onupdate","tweenOnUpdateCallBack","easetype",iTween.EaseType.easeOutQuad));

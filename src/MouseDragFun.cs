@@ -46,6 +46,7 @@ public class MouseDragFun : MonoBehaviour {
 	private void OnMouseUp()
 	{
 		this.Swipe = false;
+		this.countt--;
 	}
 
 	public void SwipeEnabler()

@@ -10,21 +10,20 @@ public class Sound_RS : MonoBehaviour {
 
     public GUITexture Sound_Btn;
     public Texture Sound_Off_Texture, Sound_On_Texture;
-    public static bool Sound;
+    public static bool Sound = true;
     bool Is_SoundBtn;
     public Text mytxt;
 	// Use this for initialization
 	void Start () 
     {
-        // A static bool starts false, so the first Start here turns sound on.
+        // Sound starts on; a later Start, in a new scene, shows a mute the player chose.
         if (Sound)
         {
         }
         else
         {
-            Sound = true;
-            mytxt.text = "Sound on";
-            AudioListener.volume = 1.0f;
+            mytxt.text = "Sound off";
+            AudioListener.volume = 0.0f;
         }
 	}
 	

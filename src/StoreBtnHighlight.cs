@@ -18,6 +18,7 @@ public class StoreBtnHighlight : MonoBehaviour
                 i--;
             }
         }
+        if (mlist_Btns.Count == 0) return;
 		_rnd = Random.Range(0,mlist_Btns.Count);
         Debug.Log(" Rand Btn :::: " + _rnd);
 		// Pulses the chosen button between 0.7 and 0.75 scale.
@@ -26,6 +27,7 @@ public class StoreBtnHighlight : MonoBehaviour
 
     void OnDisable()
     {
+        if (mlist_Btns.Count == 0) return;
         iTween.Stop(mlist_Btns[_rnd].gameObject);
         // Resets the scale so the next enable starts every button from rest.
         mlist_Btns[_rnd].gameObject.transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);

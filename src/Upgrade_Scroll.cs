@@ -72,11 +72,11 @@ public class Upgrade_Scroll : MonoBehaviour {
                 Offset = Offset * 0.9f;
             }
             DragableObj.transform.position = new Vector3(DragableObj.transform.position.x, Offset * SpeedScroll + DragableObj.transform.position.y, DragableObj.transform.position.z);
-            if (ScrollerObj.transform.localPosition.y >= 0.12f)
+            if (ScrollerObj.transform.position.y >= 0.12f)
             {
                 if (ScrollerObj.transform.position.y <= 0.5f)
                 {
-                    ScrollerObj.transform.localPosition = new Vector3(ScrollerObj.transform.position.x, Offset * -0.25f + ScrollerObj.transform.position.y, ScrollerObj.transform.position.z);
+                    ScrollerObj.transform.position = new Vector3(ScrollerObj.transform.position.x, Offset * -0.25f + ScrollerObj.transform.position.y, ScrollerObj.transform.position.z);
                 }
             }
             // Past a limit the list eases back toward it each frame instead of stopping hard. The

@@ -109,8 +109,17 @@ public class MenuTests
 		Run(W + "click MenuPlay\n" + W + "mouse 640 360 down\nmouse 700 380\nmouse 700 380 up\nmouse 100 300 down\nmouse 100 350\nmouse 100 350 up");
 		Assert.Equal(32, Find("DinoPreview").transform.eulerAngles.y, 2);
 		Assert.Equal(0, Find("UpgradeList").transform.position.y);
+		// After a drag, holding and letting go of the swipe button leaves the preview still.
+		var drag = Find("DinoPreview").GetComponent<MouseDragFun>();
+		drag.SwipeEnabler();
+		drag.SwipeDisable();
+		More("mouse 800 400");
+		Assert.Equal(32, Find("DinoPreview").transform.eulerAngles.y, 2);
+		// With its page off the origin, the indicator keeps its place across.
+		Find("UpgradeScroller").transform.parent.position = new Vector3(1, 0, 0);
 		More("click ClosePop\nmouse 100 300 down\nmouse 100 350\nmouse 100 350 up");
 		Assert.True(Find("UpgradeList").transform.position.y > 0.4f);
+		Assert.Equal(1, Find("UpgradeScroller").transform.position.x, 3);
 	}
 
 	[Fact]
@@ -187,6 +196,9 @@ public class MenuTests
 	{
 		string o = Run("click Sound\nscreen");
 		Assert.Contains("text SoundLabel: Sound off", o);
+		Assert.Equal(0, AudioListener.volume);
+		More("load Menu\nwait 1");
+		Assert.Equal("Sound off", Text("SoundLabel"));
 		Assert.Equal(0, AudioListener.volume);
 		More("click Sound");
 		Assert.Equal("Sound on", Text("SoundLabel"));
