@@ -128,7 +128,10 @@ public class FlyCamera : MonoBehaviour {
 		//clamp the zoom min/max
 		desiredDistance = Mathf.Clamp(desiredDistance, minDistance, maxDistance);
 		// For smoothing of the zoom, lerp distance
+		float lastDistance = currentDistance;
 		currentDistance = Mathf.Lerp(currentDistance, desiredDistance, Time.deltaTime * zoomDampening);
+		// the camera moves along its view by what the distance shrank
+		targetPosition += transform.forward * (lastDistance - currentDistance);
 		
 		// keep the camera in its position
 		transform.position = position; 
@@ -167,6 +170,7 @@ public class FlyCamera : MonoBehaviour {
 		}
 		//SmoothDampMovement
 		transform.position = Vector3.Lerp(transform.position, targetPosition, 1-smoothness);
+		position = transform.position;
 		// The factor is 1 - smoothness: at 0.4 the camera covers 60% of the remaining gap each
 		// frame. At 0 it snaps; at 1 it never moves.
 		transform.rotation = Quaternion.Lerp (transform.rotation, targetRotation, 1-smoothness);

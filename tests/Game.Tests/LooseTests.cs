@@ -14,7 +14,7 @@ public class LooseTests
 	public void FlyCameraMovesPansOrbitsZoomsAndLooks()
 	{
 		Play.Run("load Loose\nkey W 1\nkey E 0.5\naxis Mouse X 1\nkey Mouse2 0.5\n");
-		Assert.Equal(new Vector3(0, 1.8f, -6.4f).ToString(), Find("Camera").position.ToString());
+		Assert.Equal(new Vector3(0, 3, -4).ToString(), Find("Camera").position.ToString());
 		Assert.Equal(-4.5f, Find("Target").position.x, 1);
 		Play.Run("load Loose\naxis Mouse X 1\nkey LeftAlt+Mouse2 0.5\n");
 		Assert.True(Find("Camera").eulerAngles.y > 1);
@@ -22,8 +22,10 @@ public class LooseTests
 		Play.Run("load Loose\naxis Mouse ScrollWheel 0.1 0.1\n");
 		float wheel = (float)distance.GetValue(Find("Camera").GetComponent<FlyCamera>());
 		Assert.True(wheel < 5);
+		Assert.True(Find("Camera").position.z > -9.9f);
 		Play.Run("load Loose\naxis Mouse Y 1\nkey LeftAlt+LeftControl+Mouse2 0.1\n");
 		Assert.True((float)distance.GetValue(Find("Camera").GetComponent<FlyCamera>()) < 5);
+		Assert.True(Find("Camera").position.z > -9.9f);
 		Play.Run("load Loose\nkey Mouse1 0.5\n");
 		Assert.True(Find("Camera").forward.z < -0.9f);
 	}
