@@ -61,7 +61,7 @@ public class AttackDino : MonoBehaviour {
 			// Nothing moves or animates until the game has started.
 			if(PlayArea.mYScript.Is_GameStarted)
 			{
-				m_Animator.SetInteger("AnimCount",((int)m_AnimState));
+				m_Animator.SetInteger("AnimCount",(int)m_AnimState);
 				_dist = Vector3.Distance(transform.position, DinoController.myScript.MainDino_player.gameObject.transform.position);
 				if(m_Agent.enabled)
 				{

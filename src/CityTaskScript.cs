@@ -253,11 +253,11 @@ public class CityTaskScript : MonoBehaviour
 			TargetCount = Count_Soldier;
 
 			// The level timer takes the same number of seconds that the text below displays.
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 			// Splits seconds into minutes and seconds, e.g. 70 gives 1 and 10, shown as "01 : 10".
 			// 110 gives "01 : 50".
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			// The colour tag is rich text, so the target text component needs rich text enabled to
 			// show red instead of the raw tag.
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
@@ -273,7 +273,7 @@ public class CityTaskScript : MonoBehaviour
 		} else if (CurrentLevel == 2) {
 			LevelTime = 80;
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 2;
 			Count_AttackDinos = 1;
@@ -281,8 +281,8 @@ public class CityTaskScript : MonoBehaviour
 			// 2 soldiers plus 1 attack dino make a target of 3.
 			TargetCount = Count_Soldier + Count_AttackDinos;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
@@ -295,7 +295,7 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 3) {
 			LevelTime = 90;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 4;
 			Count_Robots = 1;
@@ -303,8 +303,8 @@ public class CityTaskScript : MonoBehaviour
 			// Fixed number matching 4 + 1.
 			TargetCount = 5;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
@@ -317,14 +317,14 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 4) {
 			LevelTime = 90;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Tanker = 1;
 			Count_Robots = 1;
 			Count_Soldier = 4;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Tanker_image);
@@ -342,14 +342,14 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 5) {
 			LevelTime = 110;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Drones = 1;
 			Count_Soldier = 5;
 			Count_Tanker = 2;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 
@@ -369,14 +369,14 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 6) {
 			LevelTime = 120;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 6;
 			Count_Robots = 3;
 			Count_AttackDinos = 1;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
@@ -397,14 +397,14 @@ public class CityTaskScript : MonoBehaviour
 			// 180 seconds shows as "03 : 00".
 			LevelTime = 180;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 4;
 			Count_Tanker = 2;
 			Count_Robots = 2;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Robot_image);
@@ -424,14 +424,14 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 8) {
 			LevelTime = 180;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 6;
 			Count_Robots = 3;
 			Count_Tanker = 1;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
@@ -450,15 +450,15 @@ public class CityTaskScript : MonoBehaviour
 			// 300 seconds shows as "05 : 00".
 			LevelTime = 300;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 6;
 			Count_Tanker = 2;
 			Count_AttackDinos = 2;
 			Count_Robots = 2;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
@@ -479,13 +479,13 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 10) {
 			LevelTime = 220;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Soldier = 4;
 			Count_Robots = 5;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Soldier_image);
@@ -501,14 +501,14 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 11) {
 			LevelTime = 250;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Drones = 2;
 			Count_Soldier = 6;
 			Count_Robots = 4;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Drone_image);
@@ -528,15 +528,15 @@ public class CityTaskScript : MonoBehaviour
 			// 320 seconds shows as "05 : 20".
 			LevelTime = 320;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_AttackDinos = 2;
 			Count_Soldier = 7;
 			Count_Tanker = 3;
 			Count_Robots = 2;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.AttackDino_image);
@@ -557,15 +557,15 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 13) {
 			LevelTime = 240;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Drones = 1;
 			Count_Soldier = 8;
 			Count_AttackDinos = 2;
 			Count_Robots = 4;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Drone_image);
@@ -588,14 +588,14 @@ public class CityTaskScript : MonoBehaviour
 		}  else if (CurrentLevel == 14) {
 			LevelTime = 300;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_Drones = 2;
 			Count_Soldier = 8;
 			Count_Robots = 6;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.Drone_image);
@@ -614,15 +614,15 @@ public class CityTaskScript : MonoBehaviour
 		} else if (CurrentLevel == 15) {
 			LevelTime = 300;	
 
-			GameTimerHandler.myScript.mf_LevelCompleteTimer = (float)LevelTime;
+			GameTimerHandler.myScript.mf_LevelCompleteTimer = LevelTime;
 
 			Count_AttackDinos = 2;
 			Count_Soldier = 9;
 			Count_Tanker = 3;
 			Count_Robots = 4;
 
-			min = Mathf.CeilToInt ((float)LevelTime) / 60;
-			sec = Mathf.CeilToInt ((float)LevelTime) % 60;
+			min = Mathf.CeilToInt (LevelTime) / 60;
+			sec = Mathf.CeilToInt (LevelTime) % 60;
 			LevelMissionpage.mee.MissionTime_txt.text = "Complete the Targets with in  <color=#FF0000FF> " + (min).ToString ("00") + " : " + sec.ToString ("00") + "</color> minutes";
 
 			LevelMissionpage.mee.MyLevelMissionSprite.Add (LevelMissionpage.mee.AttackDino_image);

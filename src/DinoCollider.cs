@@ -179,7 +179,7 @@ public class DinoCollider : MonoBehaviour {
 
 			if(this.gameObject.layer != LayerMask.NameToLayer("Min"))
 			{
-				Obj.GetComponent<SoldierController>().RecieveDamage((int)100);
+				Obj.GetComponent<SoldierController>().RecieveDamage(100);
 			}
 			//Check for Target
 			if(CityTaskScript.myScript.Count_Soldier > 0  && Count_Soldier <= CityTaskScript.myScript.Count_Soldier)
@@ -395,7 +395,7 @@ public class DinoCollider : MonoBehaviour {
 		// on "Min" layer hits.
 		if(Obj.gameObject.tag == "Soldier")
 		{
-		Obj.GetComponent<SoldierController>().RecieveDamage((int)1000);
+		Obj.GetComponent<SoldierController>().RecieveDamage(1000);
 		}
 		if(Obj.gameObject.tag == "People" && Obj.gameObject.GetComponent<Rigidbody>() == null)
 		{
@@ -604,7 +604,7 @@ public class DinoCollider : MonoBehaviour {
 			}
 			// The force is DinoMovement * speed, so a standing dino (zero movement) pushes
 			// nothing. For example, movement (0,0,2) with speed 50 gives a force of (0,0,100).
-			obj.GetComponent<Rigidbody>().AddForce(new Vector3(DinoController.myScript.DinoMovement.x , DinoController.myScript.DinoMovement.y, DinoController.myScript.DinoMovement.z)*speed);
+			obj.GetComponent<Rigidbody>().AddForce(DinoController.myScript.DinoMovement*speed);
 
 			Destroy(obj.GetComponent<Rigidbody>() , 3);
 		}
@@ -651,13 +651,11 @@ public class DinoCollider : MonoBehaviour {
 		
 		}else if(TickObk != null && remainCount <mainCount)
 		{
-			Mdata = " " ;
 			 // On the first count the whole text is used as the label. After that, the earlier ":
 			 // n/m" suffix is cut at the first ':'. For example, "Soldiers" becomes "Soldiers:
 			 // 1/5", and then "Soldiers: 2/5".
 			 Mdata =  (remainCount == 1)? TextObj.text :TextObj.text.Split(':')[0] ;
-			 string Temp = remainCount + "/" + mainCount ;
-			TextObj.text =  Mdata + ": " + Temp  ;
+			TextObj.text =  Mdata + ": " + remainCount + "/" + mainCount ;
 
 		}
 

@@ -103,7 +103,7 @@ public class DinoCollider_F : MonoBehaviour
             // The push follows the player's current movement vector, so a stationary dino pushes
             // with zero force. This needs the object to already have a Rigidbody, or Obj.rigidbody
             // is null.
-            Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 50);
+            Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 50);
 
             if (ForestTaskScript.myScript.Count_Stag > 0 && Count_Stag <= ForestTaskScript.myScript.Count_Stag)
             {
@@ -121,7 +121,7 @@ public class DinoCollider_F : MonoBehaviour
             ScoreInGame += 100;
             Count_Zebra++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
             if (ForestTaskScript.myScript.Count_Zebra > 0 && Count_Zebra <= ForestTaskScript.myScript.Count_Zebra)
             {
@@ -139,7 +139,7 @@ public class DinoCollider_F : MonoBehaviour
             ScoreInGame += 100;
             Count_Sheep++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
             if (ForestTaskScript.myScript.Count_Sheep > 0 && Count_Sheep <= ForestTaskScript.myScript.Count_Sheep)
             {
@@ -172,7 +172,7 @@ public class DinoCollider_F : MonoBehaviour
                 ScoreInGame += 100;
                 Count_Prasaaurolophs++;
 
-                Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+                Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
                 if (ForestTaskScript.myScript.Count_Prasaaurolophs > 0 && Count_Prasaaurolophs <= ForestTaskScript.myScript.Count_Prasaaurolophs)
                 {
@@ -205,7 +205,7 @@ public class DinoCollider_F : MonoBehaviour
                 ScoreInGame += 100;
                 Count_Ankylosaurus++;
 
-                Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+                Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
                 if (ForestTaskScript.myScript.Count_Ankylosaurus > 0 && Count_Ankylosaurus <= ForestTaskScript.myScript.Count_Ankylosaurus)
                 {
@@ -240,7 +240,7 @@ public class DinoCollider_F : MonoBehaviour
                 ScoreInGame += 100;
                 Count_Stegosaurus++;
                 
-                Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+                Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
                 if (ForestTaskScript.myScript.Count_Stegosaurus > 0 && Count_Stegosaurus <= ForestTaskScript.myScript.Count_Stegosaurus)
                 {
@@ -275,7 +275,7 @@ public class DinoCollider_F : MonoBehaviour
                 ScoreInGame += 100;
                 Count_Apatosaurus++;
 
-                Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+                Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
                 if (ForestTaskScript.myScript.Count_Apatosaurus > 0 && Count_Apatosaurus <= ForestTaskScript.myScript.Count_Apatosaurus)
                 {
@@ -296,7 +296,7 @@ public class DinoCollider_F : MonoBehaviour
             ScoreInGame += 100;
             Count_Bear++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
             if (ForestTaskScript.myScript.Count_Bear > 0 && Count_Bear <= ForestTaskScript.myScript.Count_Bear)
             {
@@ -314,7 +314,7 @@ public class DinoCollider_F : MonoBehaviour
             ScoreInGame += 100;
             Count_Cow++;
 
-            Obj.rigidbody.AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * 30);
+            Obj.rigidbody.AddForce(DinoCtrl_F.myScript.DinoMovement * 30);
 
             if (ForestTaskScript.myScript.Count_Cow > 0 && Count_Cow <= ForestTaskScript.myScript.Count_Cow)
             {
@@ -362,7 +362,7 @@ public class DinoCollider_F : MonoBehaviour
 
         obj.tag = "SecondHit";
 
-        obj.GetComponent<Rigidbody>().AddForce(new Vector3(DinoCtrl_F.myScript.DinoMovement.x, DinoCtrl_F.myScript.DinoMovement.y, DinoCtrl_F.myScript.DinoMovement.z) * speed);
+        obj.GetComponent<Rigidbody>().AddForce(DinoCtrl_F.myScript.DinoMovement * speed);
         Debug.Log("destroy " + obj.GetComponent<Rigidbody>());
         Destroy(obj.GetComponent<Rigidbody>(), 3f);
     }

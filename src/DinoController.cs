@@ -76,9 +76,8 @@ public class DinoController : MonoBehaviour
 
         // Saved levels are 1-based and the arrays 0-based: level 1 loads LevelsObj[0]. A saved
         // level of 0, which is also what an unset key reads as, gives index -1 and throws.
-        GameObject gg = (GameObject)Instantiate(LevelsObj[PlayerPrefs.GetInt(MyGameprefs.Current1Level) - 1]);
-        gg.transform.parent = MyDinoPlaces.transform;
-        levelObj = gg;
+        levelObj = Instantiate(LevelsObj[PlayerPrefs.GetInt(MyGameprefs.Current1Level) - 1]);
+        levelObj.transform.parent = MyDinoPlaces.transform;
         levelObj.SetActive(true);
 
         // The parent of the dino is moved, not the dino, and mt_DinoPos uses the same 1-based

@@ -53,7 +53,7 @@ public class LevelSelectionHandler : MonoBehaviour
         if (PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1) > 3)
         {
             // Scrolls proportionally over 15 levels, e.g. 6 unlocked gives 0.4.
-            _ScrollBar.value = (float)(PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1) / 15f);
+            _ScrollBar.value = PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1) / 15f;
         }
     }
     public void Select_Level(int _lvl)

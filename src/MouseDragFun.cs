@@ -21,43 +21,42 @@ public class MouseDragFun : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		this.Mytxt.text = Swipe + " " + countt;
-		if (this.Swipe)
+		Mytxt.text = Swipe + " " + countt;
+		if (Swipe)
 		{
-			this._mouseOffset = Input.mousePosition - this._mouseReference;
+			_mouseOffset = Input.mousePosition - _mouseReference;
 			// Both mouse axes drive yaw only. Example: an offset of (10, -4) turns (10 - 4) * 0.4
 			// = 2.4 degrees that frame.
-			this._rotation.y = (this._mouseOffset.x + this._mouseOffset.y) * this._sensitivity;
-			base.transform.Rotate(this._rotation);
+			_rotation.y = (_mouseOffset.x + _mouseOffset.y) * _sensitivity;
+			transform.Rotate(_rotation);
 			// Resetting the reference each frame makes the offset a per-frame delta rather than a
 			// running total.
-			this._mouseReference = Input.mousePosition;
+			_mouseReference = Input.mousePosition;
 		}
 	}
 
 
    private void OnMouseDown()
 	{
-		this.Swipe = true;
-		this._mouseReference = Input.mousePosition;
-		this.countt++;
+		Swipe = true;
+		_mouseReference = Input.mousePosition;
+		countt++;
 	}
 
 	private void OnMouseUp()
 	{
-		this.Swipe = false;
-		this.countt--;
+		Swipe = false;
+		countt--;
 	}
 
 	public void SwipeEnabler()
 	{
-		bool flag = !this.Swipe;
-		if (flag)
+		if (!Swipe)
 		{
-			this._mouseReference = Input.mousePosition;
-			this.Swipe = true;
+			_mouseReference = Input.mousePosition;
+			Swipe = true;
 		}
-		this.countt++;
+		countt++;
 	}
 
 	/// <summary>
@@ -65,11 +64,10 @@ public class MouseDragFun : MonoBehaviour {
 	/// </summary>
 	public void SwipeDisable()
 	{
-		this.countt--;
-		bool flag = this.countt == 0;
-		if (flag)
+		countt--;
+		if (countt == 0)
 		{
-			this.Swipe = false;
+			Swipe = false;
 		}
 	}
 }

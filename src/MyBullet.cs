@@ -82,7 +82,7 @@ public class MyBullet : DinoCollider {
         {
             other.GetComponent<TanksAi>().RecieveDamage(0);
         }
-        else if (other.gameObject.tag == ("Soldier"))
+        else if (other.gameObject.tag == "Soldier")
         {
             other.GetComponent<SoldierController>().RecieveDamage(0);
         }

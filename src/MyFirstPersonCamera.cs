@@ -24,28 +24,28 @@ public class MyFirstPersonCamera : MonoBehaviour
         float x = CnControls.CnInputManager.GetAxis("CameraX");
         float y = CnControls.CnInputManager.GetAxis("CameraY");
 
-        if (this.PitchStoredY != 0f)
+        if (PitchStoredY != 0f)
         {
-            this.pitchY = this.PitchStoredY;
+            pitchY = PitchStoredY;
         }
-        if (this.PitchStoredX != 0f)
+        if (PitchStoredX != 0f)
         {
-            this.pitchX = this.PitchStoredX;
+            pitchX = PitchStoredX;
         }
-        this.pitchX = CnControls.CnInputManager.GetAxis("CameraX") * 25f;
-        this.pitchY = CnControls.CnInputManager.GetAxis("CameraY") * -21f;
+        pitchX = CnControls.CnInputManager.GetAxis("CameraX") * 25f;
+        pitchY = CnControls.CnInputManager.GetAxis("CameraY") * -21f;
         // Pitch fields keep the last nonzero value, so letting the stick go does not clear them.
-        if (this.pitchY != 0f)
+        if (pitchY != 0f)
         {
-            this.PitchStoredY = this.pitchY;
+            PitchStoredY = pitchY;
         }
-        if (this.pitchX != 0f)
+        if (pitchX != 0f)
         {
-            this.PitchStoredX = this.pitchX;
+            PitchStoredX = pitchX;
         }
 
         // Vertical input tilts around X (inverted) and horizontal input turns around Y. A full
         // axis at speed 15 gives 15 degrees per second.
-        this.OriginTransform.Rotate(y * Time.deltaTime * -RotationSpeed, x * Time.deltaTime * RotationSpeed, 0f);
+        OriginTransform.Rotate(y * Time.deltaTime * -RotationSpeed, x * Time.deltaTime * RotationSpeed, 0f);
     }
 }

@@ -48,7 +48,7 @@ public class NaviMeshManager : MonoBehaviour
         {
             // The integer Range excludes its maximum, so this picks a child from 0 to 13.
             // RefPontObj needs at least 14 children.
-            goal = RefPontObj.transform.GetChild(Random.Range(0, 14)).transform.gameObject;
+            goal = RefPontObj.transform.GetChild(Random.Range(0, 14)).gameObject;
             finalPosition = goal.transform.position;
         }
 

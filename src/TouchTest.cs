@@ -40,7 +40,7 @@ public class TouchTest : MonoBehaviour {
 				// A single touch is always treated as primary. With several touches, only the one
 				// reporting fingerId 0 is used.
 				if ((fingerCount == 1 || thisTouch.fingerId == 0)) { //make this touch our primary
-					Ray ray = Camera.main.ScreenPointToRay((Vector2)thisTouch.position);
+					Ray ray = Camera.main.ScreenPointToRay(thisTouch.position);
 					RaycastHit Hit;
                if (Physics.Raycast(ray, out Hit)){
                    M2Txt.text = fingerCount + " :: " + thisTouch.fingerId + " ::: " + thisTouch.pressure;

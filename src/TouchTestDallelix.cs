@@ -39,8 +39,7 @@ public class TouchTestDallelix : MonoBehaviour {
 	/// </summary>
 	void UpdateB () {
 		if (swipee) {
-			Vector3 v3 = Input.mousePosition;
-			Ray ray = Camera.main.ScreenPointToRay(v3);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit Hit;
 			if (Physics.Raycast(ray, out Hit)){
 				aa.transform.position = new Vector3(Hit.point.x, Hit.point.y, -8.5f);
