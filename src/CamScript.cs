@@ -63,8 +63,8 @@ public class CamScript : MonoBehaviour {
 		    CamCount = 1;
 		}
 		
-		// With line 94, the index cycles 1, 2, 0, 1, 2, 0… from a start of 0, so CamPos needs at
-		// least slots 0–2.
+		// With the reset of 3 to 0 below, the index cycles 1, 2, 0, 1, 2, 0… from a start of 0, so
+		// CamPos needs at least slots 0–2.
 		if(CamCount == 3)
 		{ 
 		    

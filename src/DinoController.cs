@@ -141,8 +141,8 @@ public class DinoController : MonoBehaviour
         }
 
 
-        // Above 0.7 it runs. RunForward scales by Forward_speed, so a keyboard-only press with the
-        // stick at rest gives a speed of 0.
+        // Above 0.7 it runs. RunForward scales by Forward_speed, the Vertical axis, which the up
+        // arrow drives too.
         if (Input.GetKey(KeyCode.UpArrow) || CnInputManager.GetAxis("Vertical") > 0.7f)
         {
             Forward_speed = CnInputManager.GetAxis("Vertical");
@@ -280,8 +280,8 @@ public class DinoController : MonoBehaviour
 
     public void MoveLeft(int _rot = 70)
     {
-        // The turn rate is the stick value times 60 degrees per second, for example 0.5 gives 30.
-        // Keyboard input alone leaves the axis at 0, so arrow keys do not turn. _rot is not used.
+        // The turn rate is the Horizontal axis times 60 degrees per second, for example 0.5 gives
+        // 30; the arrow keys drive that axis too. _rot is not used.
         RotateSpeed = HorizontalForce * 60 ;
         if (!IsForward)
         {

@@ -40,8 +40,8 @@ public class DinoCtrl_F : MonoBehaviour
     void Update()
     {
 
-        // MoveDir already carries the stick value, so a keyboard-only press with the stick at 0
-        // gives a zero vector, and pulling back gives a negative one.
+        // MoveDir already carries the Vertical axis (the stick or the up and down arrows), so
+        // pulling back gives a backward vector.
         MoveDir = CrossPlatformInput.GetAxis("Vertical") * transform.TransformDirection(Vector3.right) * MoveSpeed;
 
         if (Input.GetKey(KeyCode.UpArrow) || (CrossPlatformInput.GetAxis("Vertical") > 0.1f && CrossPlatformInput.GetAxis("Vertical") < 0.9f))
