@@ -7,7 +7,7 @@ public class BulletGenrator : MonoBehaviour
     /// <summary>
     /// Shared by every generator, so all cannons take bullets in turn from one pool.
     /// </summary>
-    public static int mb_ulletCount = 0;
+    public static int BulletCount = 0;
     // Use this for initialization
     void Start ()
     {
@@ -25,16 +25,16 @@ public class BulletGenrator : MonoBehaviour
         FireeEffect.Play();
 
         // The index wraps at 48, so AllBullets needs at least 48 child bullets.
-        if (mb_ulletCount >= 48)
+        if (BulletCount >= 48)
         {
-            mb_ulletCount = 0;
+            BulletCount = 0;
         }        
-        GameObject Mybullet = BulletType.mee.AllBullets.transform.GetChild(mb_ulletCount).gameObject;        
+        GameObject Mybullet = BulletType.mee.AllBullets.transform.GetChild(BulletCount).gameObject;        
         // The bullet is placed at the muzzle before it is activated.
         Mybullet.transform.position = this.transform.position;
         Mybullet.GetComponent<MyBullet>().canMove = true;
         Mybullet.SetActive(true);
         Mybullet.GetComponent<MyBullet>().Trans = TargetPos;
-        mb_ulletCount++;
+        BulletCount++;
     }
 }

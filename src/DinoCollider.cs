@@ -110,10 +110,10 @@ public class DinoCollider : MonoBehaviour {
 	/// <summary>
 	/// Adds a new AudioSource on every call, so repeated calls pile up sources on the same object.
 	/// </summary>
-	void AddSound(GameObject Obj , AudioClip aa)
+	void AddSound(GameObject Obj , AudioClip clip)
 	{
 		AudioSource NewSource = Obj.gameObject.AddComponent<AudioSource>();
-		NewSource.clip = aa ;
+		NewSource.clip = clip ;
 		NewSource.Play();
 	}
 
@@ -639,17 +639,17 @@ public class DinoCollider : MonoBehaviour {
 	/// When remainCount reaches mainCount, the task label becomes "Task Completed". Otherwise it is
 	/// rewritten as "label: n/m". Mdata is a by-value copy, so caller strings never change.
 	/// </summary>
-	public  void CheckDataObj(GameObject TickObk , Text TextObj , int remainCount ,int mainCount , string Mdata)
+	public  void CheckDataObj(GameObject TickObj , Text TextObj , int remainCount ,int mainCount , string Mdata)
 	{
 
-		if(TickObk != null && remainCount >=mainCount)
+		if(TickObj != null && remainCount >=mainCount)
 		{
 			
 			TextObj.color = Color.green ;
 			TextObj.text = "Task Completed" ;
 
 		
-		}else if(TickObk != null && remainCount <mainCount)
+		}else if(TickObj != null && remainCount <mainCount)
 		{
 			 // On the first count the whole text is used as the label. After that, the earlier ":
 			 // n/m" suffix is cut at the first ':'. For example, "Soldiers" becomes "Soldiers:

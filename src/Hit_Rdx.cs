@@ -88,8 +88,8 @@ public class Hit_Rdx : MonoBehaviour {
 
 		} else if (IsCoins_obj) {
 
-			int a = PlayerPrefs.GetInt ("totalMoney");
-			PlayerPrefs.SetInt ("totalMoney",a+1000);
+			int coins = PlayerPrefs.GetInt (MyGameprefs.Coinns);
+			PlayerPrefs.SetInt (MyGameprefs.Coinns,coins+1000);
 
 			if (ObjParticle != null) {
 				ObjParticle.transform.parent = null;
@@ -105,10 +105,10 @@ public class Hit_Rdx : MonoBehaviour {
 
 		} else if (IsLivesEnergy_obj) {
 
-			int a = PlayerPrefs.GetInt ("NoOfEnergies");
+			int energies = PlayerPrefs.GetInt ("NoOfEnergies");
 			// The stored count grows by one up to 10.
-			if (a < 10) {
-				PlayerPrefs.SetInt ("NoOfEnergies",a+1);
+			if (energies < 10) {
+				PlayerPrefs.SetInt ("NoOfEnergies",energies+1);
 			}
 
 			if (ObjParticle != null) {

@@ -14,7 +14,7 @@ public class Levelcompletepage : MonoBehaviour
 
     int TotalEarned;
 
-    private float val = 500;
+    private float slideDistance = 500;
 
     /// <summary>
     /// Runs on each activation, so every re-enable plays the animations again and adds the level's
@@ -26,53 +26,53 @@ public class Levelcompletepage : MonoBehaviour
          
         // Delays stagger the objects within each group; each later group resets its own start
         // time, so its timing does not depend on how many objects came before.
-        float tt = 0.1f;
+        float delay = 0.1f;
         foreach (GameObject _obj in movefrom_obj)
         {
             if (_obj != null)
             {
                 // MoveFrom places the object 500 units above and animates it back to where it was
                 // laid out.
-                iTween.MoveFrom(_obj, iTween.Hash("y", _obj.transform.position.y + val, "time", 0.5f, "delay", tt));
+                iTween.MoveFrom(_obj, iTween.Hash("y", _obj.transform.position.y + slideDistance, "time", 0.5f, "delay", delay));
             }
-            tt += 0.05f;
+            delay += 0.05f;
         }
 
         foreach (GameObject _obj in scalefrom_obj)
         {
-            iTween.ScaleFrom(_obj, iTween.Hash("Scale", Vector3.zero, "time", 0.5f, "delay", tt));
-            tt += 0.05f;
+            iTween.ScaleFrom(_obj, iTween.Hash("Scale", Vector3.zero, "time", 0.5f, "delay", delay));
+            delay += 0.05f;
         }
 
-        tt = 0.8f;
+        delay = 0.8f;
         foreach (GameObject _obj in fromLeft_obj)
         {
             if (_obj != null)
             {
-                iTween.MoveFrom(_obj, iTween.Hash("x", _obj.transform.position.x - val, "time", 0.5f, "delay", tt));
+                iTween.MoveFrom(_obj, iTween.Hash("x", _obj.transform.position.x - slideDistance, "time", 0.5f, "delay", delay));
             }
-            tt += 0.05f;
+            delay += 0.05f;
         }
 
-        tt = 1;
+        delay = 1;
         foreach (GameObject _obj in fromDown_obj)
         {
             if (_obj != null)
             {
-                iTween.MoveFrom(_obj, iTween.Hash("y", _obj.transform.position.y - val, "time", 0.5f, "delay", tt));
+                iTween.MoveFrom(_obj, iTween.Hash("y", _obj.transform.position.y - slideDistance, "time", 0.5f, "delay", delay));
             }
-            tt += 0.1f;
+            delay += 0.1f;
         }
 
-        tt = 1;
+        delay = 1;
         foreach (GameObject _obj in fromRight_obj)
         {
             if (_obj != null)
             {
                 // The right-hand group starts 1000 units off, not the shared 500.
-                iTween.MoveFrom(_obj, iTween.Hash("x", _obj.transform.position.x + 1000, "time", 0.5f, "delay", tt));
+                iTween.MoveFrom(_obj, iTween.Hash("x", _obj.transform.position.x + 1000, "time", 0.5f, "delay", delay));
             }
-            tt += 0.2f;
+            delay += 0.2f;
         }
 
         DinoCollider.Is_LeveComplete = false;

@@ -687,9 +687,9 @@ public class MenuScript : MonoBehaviour {
 	/// rises to y = -40.5. EnableDino has to run after DisableDino, or the chosen model would stay
 	/// hidden.
 	/// </summary>
-	public void DinoSelection(int countt)
+	public void DinoSelection(int count)
 	{
-		DinoCount = countt;
+		DinoCount = count;
 		
 		for(int i=0; i<=14; i++)
 		{
@@ -791,13 +791,13 @@ public class MenuScript : MonoBehaviour {
 	
 	//----------------------
 	
-	void TasksinLevel(int ccl)
+	void TasksinLevel(int level)
 	{
 		print("aaa");
 		TotalTasksInlevels=0;
 		for(int j=0;j<4;j++)
 	   	{
-			Missions_level[j].text = myScript.MissionsInLevel[ccl-1].MissionData[j];	
+			Missions_level[j].text = myScript.MissionsInLevel[level-1].MissionData[j];	
 			
 			if(Missions_level[j].text == string.Empty)
 			{
@@ -810,7 +810,7 @@ public class MenuScript : MonoBehaviour {
 			}
 		}
 		// Reward grows linearly with the level: level 4 gives 4 × 300 = 1200 coins.
-		Levelreward_txt.text = "Level Reward <color=#FF0000FF> "+ ccl*300+"</color> coins";
+		Levelreward_txt.text = "Level Reward <color=#FF0000FF> "+ level*300+"</color> coins";
 	}
 	
 	

@@ -8,7 +8,7 @@ public class MouseDragFun : MonoBehaviour {
       bool Swipe;
 	private	Vector3 _mouseOffset;
     private	float _sensitivity = 0.4f;
-     int countt;
+     int holdCount;
  private   Vector3 _rotation = Vector3.zero;
 
 
@@ -21,7 +21,7 @@ public class MouseDragFun : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		Mytxt.text = Swipe + " " + countt;
+		Mytxt.text = Swipe + " " + holdCount;
 		if (Swipe)
 		{
 			_mouseOffset = Input.mousePosition - _mouseReference;
@@ -40,13 +40,13 @@ public class MouseDragFun : MonoBehaviour {
 	{
 		Swipe = true;
 		_mouseReference = Input.mousePosition;
-		countt++;
+		holdCount++;
 	}
 
 	private void OnMouseUp()
 	{
 		Swipe = false;
-		countt--;
+		holdCount--;
 	}
 
 	public void SwipeEnabler()
@@ -56,7 +56,7 @@ public class MouseDragFun : MonoBehaviour {
 			_mouseReference = Input.mousePosition;
 			Swipe = true;
 		}
-		countt++;
+		holdCount++;
 	}
 
 	/// <summary>
@@ -64,8 +64,8 @@ public class MouseDragFun : MonoBehaviour {
 	/// </summary>
 	public void SwipeDisable()
 	{
-		countt--;
-		if (countt == 0)
+		holdCount--;
+		if (holdCount == 0)
 		{
 			Swipe = false;
 		}

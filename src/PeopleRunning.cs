@@ -19,7 +19,7 @@ public class PeopleRunning : MonoBehaviour {
 	{
 		if(Is_MoveFront)
 		{			
-			ForawardMove();
+			ForwardMove();
 		}
 		else if(Is_MoveBack)
 		{
@@ -27,7 +27,7 @@ public class PeopleRunning : MonoBehaviour {
 		}
 	}
 	
-	void ForawardMove()
+	void ForwardMove()
 	{
 		transform.Translate(Vector3.forward * Time.deltaTime *2);
 	}

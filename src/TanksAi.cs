@@ -202,14 +202,14 @@ public class TanksAi : MonoBehaviour {
 		}
 	}
 
-	public void RecieveDamage(int damge = 0)					// is tank got damage by dino fire
+	public void RecieveDamage(int damage = 0)					// is tank got damage by dino fire
 	{
 		// 0 is the default and means "use the dino's own MakeDamage"; any other value is
 		// subtracted as given.
-		if (damge == 0) {
+		if (damage == 0) {
 			TankHealth -= DinoController.myScript.MainDino_player.MakeDamage;
 		} else {
-			TankHealth -= damge;
+			TankHealth -= damage;
 		}
 	    HealthObj.transform.localScale = new Vector3(TankHealth/TankMainHealth, HealthObj.transform.localScale.y, HealthObj.transform.localScale.z);
 		// Death is decided from the bar scale, so health at or below zero blasts the unit, once.
@@ -232,7 +232,7 @@ public class TanksAi : MonoBehaviour {
 
 	void ShotDino()
 	{
-		if (HasGun && !PlayArea.IsIn_missionComplete && !GameTimerHandler.myScript.Is_LevelFail)		//Done damge to Dino
+		if (HasGun && !PlayArea.IsIn_missionComplete && !GameTimerHandler.myScript.Is_LevelFail)		//Done damage to Dino
 		{       
             PlayArea.mYScript.Call_BloodEffect();
             // DamagePercent is subtracted as a flat amount, not a percentage. For example, 2 off a

@@ -17,7 +17,7 @@ public class TouchTestDallelix : MonoBehaviour {
 	float posX;
 	float posZ;
 	float posY;
-	bool swipee;
+	bool swipe;
 	
 	void OnMouseDown(){
 		startPos = transform.position;
@@ -25,7 +25,7 @@ public class TouchTestDallelix : MonoBehaviour {
 		posX = Input.mousePosition.x - dist.x;
 		posY = Input.mousePosition.y - dist.y;
 		posZ = Input.mousePosition.z - dist.z;
-		swipee = true;
+		swipe = true;
 		Debug.Log ("aa ");
 	}
 	
@@ -38,7 +38,7 @@ public class TouchTestDallelix : MonoBehaviour {
 	/// else calls it.
 	/// </summary>
 	void UpdateB () {
-		if (swipee) {
+		if (swipe) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit Hit;
 			if (Physics.Raycast(ray, out Hit)){

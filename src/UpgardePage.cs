@@ -26,7 +26,7 @@ public class UpgardePage : MonoBehaviour {
     private int DinoCount = 0;
     public Button[] ClickButtons;
 
-    private float val = 500f;
+    private float slideDistance = 500f;
     private string myinappID = string.Empty;
     private string myinapp2ID = string.Empty;
 
@@ -42,48 +42,48 @@ public class UpgardePage : MonoBehaviour {
         CoinsTxt.text = string.Empty + PlayerPrefs.GetInt(MyGameprefs.Coinns);
         mee = this;
         print("__OnEnable");
-        float a = 0.8f;
+        float delay = 0.8f;
         // Entry delays are staggered 0.1s apart, starting at 0.8s. Null entries still take a step,
         // which keeps the timing of the rest.
         foreach (var item in movefrom_obj) {
             if (item != null) {
-                iTween.MoveFrom(item, iTween.Hash("y", (item.transform.position.y + val), 
-                                                  "time", 0.5f, "delay", a));
+                iTween.MoveFrom(item, iTween.Hash("y", (item.transform.position.y + slideDistance), 
+                                                  "time", 0.5f, "delay", delay));
             }
-            a += 0.1f;
+            delay += 0.1f;
         }
 
         foreach (var item in fromLeft_obj) {
             if (item != null) {
-                iTween.MoveFrom(item, iTween.Hash("x", (item.transform.position.x - val), 
-                                              "time", 0.5f, "delay", a));
+                iTween.MoveFrom(item, iTween.Hash("x", (item.transform.position.x - slideDistance), 
+                                              "time", 0.5f, "delay", delay));
             }
-            a +=  0.1f;
+            delay +=  0.1f;
         }
 
         foreach (var item in scalefrom_obj) {
             // Unlike the other lists, no null check is done here, so every element must be set.
-            iTween.ScaleFrom(item, iTween.Hash("Scale", Vector3.zero, "time", 0.5f, "delay", a));
-            a += 0.1f;
+            iTween.ScaleFrom(item, iTween.Hash("Scale", Vector3.zero, "time", 0.5f, "delay", delay));
+            delay += 0.1f;
         }
 
         // The down and right groups reset their delay and run in parallel with the earlier groups.
-        a = 1f;
+        delay = 1f;
         foreach (var item in fromDown_obj) {
             if (item != null) {
-                iTween.MoveFrom(item, iTween.Hash("y", (item.transform.position.y - val), 
-                                              "time", 0.5f, "delay", a));
+                iTween.MoveFrom(item, iTween.Hash("y", (item.transform.position.y - slideDistance), 
+                                              "time", 0.5f, "delay", delay));
             }
-            a +=  0.1f;
+            delay +=  0.1f;
         }
 
-        a = 0.6f;
+        delay = 0.6f;
         foreach (var item in fromRight_obj) {
             if (item != null) {
                 iTween.MoveFrom(item, iTween.Hash("x", (item.transform.position.x + 1000f), 
-                                              "time", 0.5f, "delay", a));
+                                              "time", 0.5f, "delay", delay));
             }
-            a +=  0.2f;
+            delay +=  0.2f;
         }
 
         CountM++;
@@ -147,16 +147,16 @@ public class UpgardePage : MonoBehaviour {
             ClickButtons[2].gameObject.SetActive(false);
             ClickButtons[3].gameObject.SetActive(true);
             ClickButtons[4].gameObject.SetActive(false);
-            int Coins2 = PlayerPrefs.GetInt(MyGameprefs.Coinns);
-            Coins2 -= Dino_prices[DinoCount];
-            PlayerPrefs.SetInt(MyGameprefs.Coinns, Coins2);
+            int coins = PlayerPrefs.GetInt(MyGameprefs.Coinns);
+            coins -= Dino_prices[DinoCount];
+            PlayerPrefs.SetInt(MyGameprefs.Coinns, coins);
             // Updates every active object named "coinns", since more than one coin label may be
             // showing.
             foreach (GameObject items in FindObjectsOfType(typeof(GameObject)) as GameObject[])
             {
                 if (items.name == "coinns")
                 {
-                    items.GetComponent<Text>().text = string.Empty + Coins2;
+                    items.GetComponent<Text>().text = string.Empty + coins;
                 }
             }
         }

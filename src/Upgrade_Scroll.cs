@@ -11,7 +11,7 @@ public class Upgrade_Scroll : MonoBehaviour {
     public GameObject ScrollerObj;
 	public int SpeedScroll;
 	bool MouseClickDown;
-	float Init_X;
+	float Init_Y;
 	float Offset;
     public float Maxlimit, Minlimit;
     public GUITexture TouchTexture;
@@ -39,8 +39,7 @@ public class Upgrade_Scroll : MonoBehaviour {
                 {
                     Is_OnTexture = true;
                 }
-                // This holds the last pointer y, not x.
-                Init_X = Input.mousePosition.y;
+                Init_Y = Input.mousePosition.y;
                 MouseClickDown = true;
             }
             if (Input.GetMouseButtonUp(0))
@@ -50,8 +49,8 @@ public class Upgrade_Scroll : MonoBehaviour {
             }
             if (MouseClickDown && Is_OnTexture)
             {
-                Diff_Y = Input.mousePosition.y - Init_X;
-                Init_X = Input.mousePosition.y;
+                Diff_Y = Input.mousePosition.y - Init_Y;
+                Init_Y = Input.mousePosition.y;
                 // Example: a 50 px drag in one frame gives Offset 0.05. With SpeedScroll 10 the
                 // list moves 0.5 units.
                 Offset = Diff_Y * 0.001f;
