@@ -1,4 +1,4 @@
-// The forest (F1): DinoCtrl_F steers dino 0 along a line of trees and animals, DinoCollider_F scores them
+// The forest: DinoCtrl_F steers dino 0 along a line of trees and animals, DinoCollider_F scores them
 // against ForestTaskScript's targets; a Jump button jumps and a touch button presses the virtual Jump.
 using UnityEngine;
 using static Build;

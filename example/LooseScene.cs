@@ -1,5 +1,5 @@
-// The example's own small scene for the loose components: the fly camera (C1), the touch tests (C2),
-// Testanim (C3) and the UI effects (C4).
+// The example's own small scene for the loose components: the fly camera, the touch tests,
+// Testanim and the UI effects.
 using CnControls;
 using UnityEngine;
 using UnityEngine.UI;

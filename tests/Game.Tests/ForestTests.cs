@@ -3,7 +3,7 @@ using Xunit;
 
 public class ForestTests
 {
-	// F1: running down the line fells the trees and knocks the animals, each scoring once, until every target is met.
+	// Running down the line fells the trees and knocks the animals, each scoring once, until every target is met.
 	[Fact]
 	public void RampageScoresTreesAndAnimalsUntilTheTargetsAreMet()
 	{
@@ -21,7 +21,7 @@ public class ForestTests
 		Assert.Equal(1, DinoCollider_F.myScript.Count_Zebra);
 	}
 
-	// F1: the arrows run (walk and run at once), the stick walks, Space, the Jump button and the touch button's
+	// The arrows run (walk and run at once), the stick walks, Space, the Jump button and the touch button's
 	// virtual Jump jump; once landed, walking changes the clip again.
 	[Fact]
 	public void DinoRunsWalksTurnsAndJumps()

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The level's jobs (G1 to G9) in Ingame_BK, played with a player's commands.
+// The level's jobs in Ingame_BK, played with a player's commands.
 public class LevelTests
 {
 	// Level 1 opened from the menu, as a player does.
@@ -30,7 +30,7 @@ public class LevelTests
 	static float Health { get { return DinoController.myScript.MainDino_player.DinoHealth; } }
 
 	[Fact]
-	public void G1_MissionPageShowsTargetsAndPlayStarts()
+	public void MissionPageShowsTargetsAndPlayStarts()
 	{
 		MenuScript.TaskTextt = new string[4];
 		var o = Play.Run(FromMenu + "screen\nclick Play\nwait 2\nscreen").Split("> screen");
@@ -58,7 +58,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G2_WalkRunBackTurnJumpAndCamera()
+	public void WalkRunBackTurnJumpAndCamera()
 	{
 		Level(1, "click Play\naxis Vertical 0.5 1\n");
 		Assert.Equal(9, At("Dino").x, 1);
@@ -90,7 +90,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G3_PropsScoreOnceEach()
+	public void PropsScoreOnceEach()
 	{
 		var o = Level(1, "click Play\nkey RightArrow 1.5\naxis Vertical 0.5 3.3\nscreen\naxis Vertical 0.5 4.9\nscreen\n"
 			+ "axis Vertical -0.5 2\naxis Vertical 0.5 1\nscreen\naxis Vertical 0.5 2.6\n").Split("> screen");
@@ -111,7 +111,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G4_FireShootsVolleysThatHit()
+	public void FireShootsVolleysThatHit()
 	{
 		Level(1, "click Play\ndown Fire\nwait 1\nup Fire\n");
 		var pool = BulletType.mee.AllBullets.transform;
@@ -131,7 +131,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G5_SoldiersShootAttackDinoBitesKillsTick()
+	public void SoldiersShootAttackDinoBitesKillsTick()
 	{
 		Level(2, "click Play\nkey UpArrow 3\nwait 7\n");
 		Assert.True(Health < 100 && Health % 2 == 0);	// soldiers' shots, 2 each
@@ -151,7 +151,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G5_TanksDronesAndRocketLauncher()
+	public void TanksDronesAndRocketLauncher()
 	{
 		var o = Level(4, "click Play\nkey UpArrow 3\ndown Fire\nwait 4\nup Fire\nkey UpArrow 13.7\nwait 8\n");
 		Assert.Contains("---- Shooting", o);
@@ -179,7 +179,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G6_CompleteCreditsCoinsAndUnlocks()
+	public void CompleteCreditsCoinsAndUnlocks()
 	{
 		MenuScript.TaskTextt = new string[4];
 		var o = Play.Run(FromMenu + "click Play\nkey UpArrow 9\nwait 0.5\nscreen\nwait 2\nscreen\nclick Facebook");
@@ -197,7 +197,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G7_FailByTimeOrHealthAndContinue()
+	public void FailByTimeOrHealthAndContinue()
 	{
 		var o = Level(1, "click Play\nwait 70.2\nscreen\nkey UpArrow 1\nclick WatchVideo\nscreen\n");
 		Assert.Contains("text FailMsg: Watch Video to Get Time", o);
@@ -214,7 +214,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G8_PauseResumeRetryHome()
+	public void PauseResumeRetryHome()
 	{
 		var s = Level(1, "click Play\nclick Pause\nwait 2\nkey UpArrow 1\nscreen\nclick Resume\nwait 1\nscreen").Split("> screen");
 		Assert.Contains("button Resume", s[1]);
@@ -229,7 +229,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G9_PickupsAndTheLevelsPieces()
+	public void PickupsAndTheLevelsPieces()
 	{
 		var o = Level(1, "click Play\ndown Coins\ndown Medkit\ndown Energy\nscreen\nwait 3.1\nscreen\ndown Explosive\nwait 1\n");
 		var s = o.Split("> screen");
@@ -259,7 +259,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G9_TheDinoBarks()
+	public void TheDinoBarks()
 	{
 		Level(1, "wait 5.9\n");
 		var bark = Find("Dino").GetComponent<DinoSoundController>().barkSnd;
@@ -269,7 +269,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void G9_BitesBringTheHospitalDown()
+	public void BitesBringTheHospitalDown()
 	{
 		var o = Level(2, "click Play\nkey UpArrow 3\ndown Fire\nwait 3\nup Fire\nkey UpArrow 6\nwait 12\n");
 		Assert.True(Find("HospitalHealth").transform.GetChild(0).localScale.x < 1);

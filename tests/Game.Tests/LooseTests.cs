@@ -8,7 +8,7 @@ public class LooseTests
 {
 	static Transform Find(string name) { return GameObject.Find(name).transform; }
 
-	// C1: W and E move the camera, the middle mouse pans the target, with Alt orbits, the wheel and Alt+Ctrl
+	// W and E move the camera, the middle mouse pans the target, with Alt orbits, the wheel and Alt+Ctrl
 	// zoom, the right mouse looks (free-look starts from yaw 180, so the camera turns round).
 	[Fact]
 	public void FlyCameraMovesPansOrbitsZoomsAndLooks()
@@ -30,7 +30,7 @@ public class LooseTests
 		Assert.True(Find("Camera").forward.z < -0.9f);
 	}
 
-	// C2: a touch on the board moves the marker to the hit point and shows count, finger and pressure; a touch
+	// A touch on the board moves the marker to the hit point and shows count, finger and pressure; a touch
 	// off the board changes nothing; a mouse press on it reaches TouchTestDallelix.
 	[Fact]
 	public void TouchOnTheBoardMovesTheMarker()
@@ -42,7 +42,7 @@ public class LooseTests
 		Assert.Contains("aa ", output);
 	}
 
-	// C3: the WalkNew trigger fires 2 s after start, not before.
+	// The WalkNew trigger fires 2 s after start, not before.
 	[Fact]
 	public void TestanimFiresWalkNewAfterTwoSeconds()
 	{
@@ -52,7 +52,7 @@ public class LooseTests
 		Assert.True(Find("Walker").GetComponent<Animator>().GetBool("WalkNew"));
 	}
 
-	// C4: Gradient colours the graphic from EndColor (black) at the bottom to StartColor (white) at the top, or
+	// Gradient colours the graphic from EndColor (black) at the bottom to StartColor (white) at the top, or
 	// left to right; EmptyGraphic draws no vertex but takes a touch over its rect.
 	[Fact]
 	public void GradientColoursTheMeshAndEmptyGraphicDrawsNothing()

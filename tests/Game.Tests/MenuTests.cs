@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The menu's jobs (M1 to M9), played from the start with a player's commands.
+// The menu's jobs, played from the start with a player's commands.
 public class MenuTests
 {
 	// Menu buttons ignore clicks within 0.7 s of the last one, so a player waits between them.
@@ -25,7 +25,7 @@ public class MenuTests
 	static string Text(string name) { return Find(name).GetComponent<Text>().text; }
 
 	[Fact]
-	public void M1_OpeningSavesDefaultsShowsTheMenuAndOpensTheShutter()
+	public void OpeningSavesDefaultsShowsTheMenuAndOpensTheShutter()
 	{
 		string o = Run("wait 0.6\nscreen\nwait 0.9\nscreen");
 		Assert.Equal(0, PlayerPrefs.GetInt("GameMode"));
@@ -45,7 +45,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M1_ReopeningKeepsSavedProgressShowsCoinsAndHidesRateWhenRated()
+	public void ReopeningKeepsSavedProgressShowsCoinsAndHidesRateWhenRated()
 	{
 		Run("");
 		PlayerPrefs.SetInt("UnLckLevels1", 5);
@@ -61,7 +61,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M2_PagesOpenAndGoBackThroughTheStackIgnoringQuickClicks()
+	public void PagesOpenAndGoBackThroughTheStackIgnoringQuickClicks()
 	{
 		Run(W + "click set_btn\nclick Back_btn");
 		Assert.NotNull(Find("Settings_Ui"));
@@ -86,7 +86,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_ChoosingADinoShowsItsNamePriceButtonsAndModel()
+	public void ChoosingADinoShowsItsNamePriceButtonsAndModel()
 	{
 		string o = Run(W + "click MenuPlay\n" + W + "screen\nclick NextDino\n" + W + "click NextDino\n" + W + "screen");
 		Assert.Contains("button PrevDino (not pressable)", o.Split("> click NextDino")[0]);
@@ -104,7 +104,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M3_DraggingTurnsThePreviewAndScrollsTheListOnceThePopupIsClosed()
+	public void DraggingTurnsThePreviewAndScrollsTheListOnceThePopupIsClosed()
 	{
 		Run(W + "click MenuPlay\n" + W + "mouse 640 360 down\nmouse 700 380\nmouse 700 380 up\nmouse 100 300 down\nmouse 100 350\nmouse 100 350 up");
 		Assert.Equal(32, Find("DinoPreview").transform.eulerAngles.y, 2);
@@ -123,7 +123,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M4_BuyingWithEnoughCoinsUnlocksAndWithTooFewAsksTheStore()
+	public void BuyingWithEnoughCoinsUnlocksAndWithTooFewAsksTheStore()
 	{
 		string o = Run(W + "click Store_btn\n" + W + "click Subscribe\nclick Back_btn\n" + W + "click MenuPlay\n" + W
 			+ "click NextDino\n" + W + "click DinoBuy\n" + W);
@@ -139,7 +139,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_PlayingADinoSavesItAndOpensTheLevels()
+	public void PlayingADinoSavesItAndOpensTheLevels()
 	{
 		string o = Run(W + "click MenuPlay\n" + W + "click DinoPlay\n" + W + "screen");
 		Assert.True(PlayerPrefs.HasKey("SelectedDino"));
@@ -153,7 +153,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M5_PastThreeUnlockedTheListScrollsAndOnlyTheHighestShowsTargets()
+	public void PastThreeUnlockedTheListScrollsAndOnlyTheHighestShowsTargets()
 	{
 		Run("");
 		PlayerPrefs.SetInt("UnLckLevels1", 6);
@@ -166,7 +166,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_AnUnlockedLevelLoadsThroughLoadingALockedOneAsksTheStore()
+	public void AnUnlockedLevelLoadsThroughLoadingALockedOneAsksTheStore()
 	{
 		string o = Run(W + "click MenuPlay\n" + W + "click DinoPlay\n" + W + "click Level3\nclick Level1\nwait 0.2");
 		Assert.Contains("purchase request for item 2: unpaid", o);
@@ -176,7 +176,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M6_ThePagerClampsToTheUnlockedLevelsAndFillsTheMissions()
+	public void ThePagerClampsToTheUnlockedLevelsAndFillsTheMissions()
 	{
 		Run("");
 		PlayerPrefs.SetInt("UnLckLevels1", 5);
@@ -192,7 +192,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M7_TheSoundButtonTogglesTheLabelAndTheVolume()
+	public void TheSoundButtonTogglesTheLabelAndTheVolume()
 	{
 		string o = Run("click Sound\nscreen");
 		Assert.Contains("text SoundLabel: Sound off", o);
@@ -206,7 +206,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M8_SocialButtonsAndPageInterstitialsReachTheAdsStandIn()
+	public void SocialButtonsAndPageInterstitialsReachTheAdsStandIn()
 	{
 		string o = Run("click MoreGames\n" + W + "click set_btn\nclick Leaderboards\nclick Achievements\n" + W + "click Back_btn\n" + W
 			+ "click Store_btn\n" + W + "click Subscribe\nclick Back_btn\n" + W + "click MenuPlay\n" + W + "click DinoPlay\n" + W);
@@ -220,7 +220,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_StoreButtonsAskTheStoreAndUnpaidNothingIsUnlocked()
+	public void StoreButtonsAskTheStoreAndUnpaidNothingIsUnlocked()
 	{
 		string o = Run(W + "click Store_btn\n" + W + "click UnlockAllLevels\nclick UnlockAllDinos\nclick UnlockAll\nclick NoAds");
 		Assert.Equal(4, new[] { "1", "2", "3", "4" }.Count(i => o.Contains("purchase request for item " + i + ": unpaid")));
@@ -230,7 +230,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void M9_PaidPurchasesUnlockAllAndHideTheirButtons()
+	public void PaidPurchasesUnlockAllAndHideTheirButtons()
 	{
 		Run(W + "click MenuPlay\n" + W + "click DinoPlay\n" + W);
 		AdManager.Paid = true;
