@@ -145,9 +145,7 @@ public class Hit_Rdx : MonoBehaviour {
 					// 6×6×6. Nearby boxes get caught by it until it is disabled 1 s later.
 					gameObject.GetComponent<BoxCollider> ().isTrigger = true;
 					gameObject.GetComponent<BoxCollider> ().size = new Vector3 (gameObject.GetComponent<BoxCollider> ().size.x + 5, gameObject.GetComponent<BoxCollider> ().size.y + 5, gameObject.GetComponent<BoxCollider> ().size.z + 5);
-					{
-						Invoke ("diablecoll", 1);
-					}
+					Invoke ("diablecoll", 1);
 				}
 				print (" heavy blasted");
 			}

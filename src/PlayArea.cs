@@ -82,12 +82,10 @@ public class PlayArea : MonoBehaviour {
         // Time.timeScale is global and persists across scene loads, so it is reset here. Otherwise
         // a retry from the pause page would start frozen.
         Time.timeScale = 1.0F;
-        {
-            // The target scene name is passed through a static field before switching to the
-            // Loading scene.
-            Loading_RS.levelName = Application.loadedLevelName;
-            Application.LoadLevel("Loading");
-        }
+        // The target scene name is passed through a static field before switching to the
+        // Loading scene.
+        Loading_RS.levelName = Application.loadedLevelName;
+        Application.LoadLevel("Loading");
     }
 
     public void HomePage()
@@ -96,10 +94,8 @@ public class PlayArea : MonoBehaviour {
         mYScript.Sound_Button.Play();
         // This static flag is set before leaving, so it is still set after the Menu scene loads.
         MenuScript.ComingForLevels = true;
-        {
-            Loading_RS.levelName = "Menu";
-            Application.LoadLevel("Loading");
-        }
+        Loading_RS.levelName = "Menu";
+        Application.LoadLevel("Loading");
     }
 
     public void MoreGamesShow()
@@ -198,15 +194,11 @@ public class PlayArea : MonoBehaviour {
         DinoCollider.Is_LeveComplete = false;
         LevelCompletePage.SetActive(true);
         Check_BtnVis();
+        // Unlocking happens only once the complete page is up.
+        CheckUnLocks();
+        if (AdManager.instance)
         {
-            // Unlocking happens only once the complete page is up.
-            CheckUnLocks();
-        }
-        {
-            if (AdManager.instance)
-            {
-                AdManager.instance.RunActions(AdManager.PageType.LC, PlayerPrefs.GetInt(MyGameprefs.Current1Level), PlayerPrefs.GetInt(MyGameprefs.Coinns));
-            }
+            AdManager.instance.RunActions(AdManager.PageType.LC, PlayerPrefs.GetInt(MyGameprefs.Current1Level), PlayerPrefs.GetInt(MyGameprefs.Coinns));
         }
     }
 
@@ -311,11 +303,9 @@ public class PlayArea : MonoBehaviour {
         PopUpLevelFail.transform.parent.gameObject.SetActive(false);
         LevelFailPage.SetActive(true);
         Check_BtnVis();
+        if (AdManager.instance)
         {
-            if (AdManager.instance)
-            {
-                AdManager.instance.RunActions(AdManager.PageType.LF, PlayerPrefs.GetInt(MyGameprefs.Current1Level), PlayerPrefs.GetInt(MyGameprefs.Coinns));
-            }
+            AdManager.instance.RunActions(AdManager.PageType.LF, PlayerPrefs.GetInt(MyGameprefs.Current1Level), PlayerPrefs.GetInt(MyGameprefs.Coinns));
         }
     }
 
@@ -338,24 +328,22 @@ public class PlayArea : MonoBehaviour {
     /// </summary>
     void CheckUnLocks()
     {
+        if (Application.loadedLevelName == MenuScript.MainGameScene)
         {
-            if (Application.loadedLevelName == MenuScript.MainGameScene)
+            if (CityTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1) && CityTaskScript.myScript.CurrentLevel < 15)
             {
-                if (CityTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt(MyGameprefs.UnLckLevels1) && CityTaskScript.myScript.CurrentLevel < 15)
-                {
-                    PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, PlayerPrefs.GetInt(MyGameprefs.Current1Level) + 1);
-                    print(" " + CityTaskScript.myScript.CurrentLevel);
-                }
+                PlayerPrefs.SetInt(MyGameprefs.UnLckLevels1, PlayerPrefs.GetInt(MyGameprefs.Current1Level) + 1);
+                print(" " + CityTaskScript.myScript.CurrentLevel);
             }
+        }
 
-            // second scenario
-            else
+        // second scenario
+        else
+        {
+            if (ForestTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2))
             {
-                if (ForestTaskScript.myScript.CurrentLevel == PlayerPrefs.GetInt(MyGameprefs.UnLckLevels2))
-                {
-                    PlayerPrefs.SetInt(MyGameprefs.UnLckLevels2, PlayerPrefs.GetInt(MyGameprefs.Current2Level) + 1);
-                    print(" " + ForestTaskScript.myScript.CurrentLevel);
-                }
+                PlayerPrefs.SetInt(MyGameprefs.UnLckLevels2, PlayerPrefs.GetInt(MyGameprefs.Current2Level) + 1);
+                print(" " + ForestTaskScript.myScript.CurrentLevel);
             }
         }
     }
