@@ -29,12 +29,12 @@ public class BulletGenrator : MonoBehaviour
         {
             BulletCount = 0;
         }        
-        GameObject Mybullet = BulletType.mee.AllBullets.transform.GetChild(BulletCount).gameObject;        
+        GameObject bullet = BulletType.mee.AllBullets.transform.GetChild(BulletCount).gameObject;        
         // The bullet is placed at the muzzle before it is activated.
-        Mybullet.transform.position = this.transform.position;
-        Mybullet.GetComponent<MyBullet>().canMove = true;
-        Mybullet.SetActive(true);
-        Mybullet.GetComponent<MyBullet>().Trans = TargetPos;
+        bullet.transform.position = this.transform.position;
+        bullet.GetComponent<MyBullet>().canMove = true;
+        bullet.SetActive(true);
+        bullet.GetComponent<MyBullet>().Trans = TargetPos;
         BulletCount++;
     }
 }
